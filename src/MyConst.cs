@@ -1,0 +1,24 @@
+namespace SF17
+{
+    public static class MyConst
+    {
+        //機器の定数
+        public const int MAX_Total_Byte_Count = 120;  //1項目の最大文字数
+        public const int Kousin_Time = 4;  //200ms
+        public static bool Change_Step = false;       //ステップ変更
+        public static string reponen;             //年
+        public static string repokumi;                //組
+        public static string repoban;
+        public static string reponame;            //点呼者氏名
+        public static string repotitle;            //会議名称＿タイトル
+        public static string repokoso;            //送信事故特記
+        public static string reposiyou;           //試用確認
+        public static string repokuhu;            //記録紙用紙
+        public static string repokanso;           //換算前
+        //サブタイトルリスト
+        public static string[] SubTitle = new string[4] {""
+                                                 ,""
+                                                 ,""
+                                                 ,""};
+    }
+}
