@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using HidSharp;
-using Azuki;
 namespace SF17
 {
     public partial class Fro : Form
@@ -710,12 +709,235 @@ namespace SF17
                 this.Para_TrackBar[0].Tag = Para_Edit[0];           // テキストボックスへの参照を記憶する
                 for (int i = 0; i < 4; i++)
                 {
-                    this.Para_Picture[i].Image = Image.FromFile(Application.StartupPath + @"\Img\character\"+ Para[1+i] + ".jpg");
+                    this.Para_Picture[i].Image = MyFunction.Image_Read(Application.StartupPath + @"\Img\character\"+ Para[1+i] + ".jpg");
                     this.Character_No[i] = Para[1 + i];
                 }
                 this.Para_TrackBar[0].Value = int.Parse(Para[5]);
                 this.Para_Edit[0].Text = ((int.Parse(Para[5]) * 0.5)).ToString();
             }
         }
+
+        //キャンバスを消して、矢印を描き直す
+        private void Re_Paint()
+        {
+            grfx.Clear(Color.FromArgb(230, 230, 250));
+            Paint_Line();
+            DropPanel.Refresh();
+        }
+
+        //表示中のルーチンの矢印（Next_No：下中央から、Next_No2：ifの右中央から）を描く
+        private void Paint_Line()
+        {
+            blackPen.CustomEndCap = new AdjustableArrowCap(4, 4);
+            for (int i = 0; i < Max_Command_No; i++)
+            {
+                if (string.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name))
+                {
+                    continue;
+                }
+                int x = Com_Info[Access_Routine, i].x;
+                int y = Com_Info[Access_Routine, i].y;
+                if (!string.IsNullOrEmpty(Com_Info[Access_Routine, i].Next_No))
+                {
+                    int Next = int.Parse(Com_Info[Access_Routine, i].Next_No);
+                    grfx.DrawLine(blackPen, x + graphic_width / 2, y + graphic_height,
+                        Com_Info[Access_Routine, Next].x + graphic_width / 2, Com_Info[Access_Routine, Next].y);
+                }
+                if (Com_Info[Access_Routine, i].Command_Name == "if" && !string.IsNullOrEmpty(Com_Info[Access_Routine, i].Next_No2))
+                {
+                    int Next = int.Parse(Com_Info[Access_Routine, i].Next_No2);
+                    grfx.DrawLine(blackPen, x + graphic_width, y + graphic_height / 2,
+                        Com_Info[Access_Routine, Next].x + graphic_width / 2, Com_Info[Access_Routine, Next].y);
+                }
+            }
+        }
+
+        //引いている途中の線と、範囲選択の四角形を描く
+        private void DropPanel_Paint(object sender, PaintEventArgs e)
+        {
+            if ((isLineStart || isLineStart2) && isLineEnd)
+            {
+                e.Graphics.DrawLine(blackPen, startX, startY, endX, endY);
+            }
+            if (tankei_isLineStart && tankei_isLineEnd)
+            {
+                e.Graphics.DrawRectangle(Pens.Black, sX, sY, eX - sX, eY - sY);
+            }
+        }
+
+        //何もない所でのドラッグで範囲選択
+        private void DropPanel_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                tankei_isLineStart = true;
+                tankei_startX = e.X;
+                tankei_startY = e.Y;
+            }
+        }
+
+        private void DropPanel_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (tankei_isLineStart)
+            {
+                tankei_isLineEnd = true;
+                tankei_endX = e.X;
+                tankei_endY = e.Y;
+                sX = Math.Min(tankei_startX, tankei_endX);
+                eX = Math.Max(tankei_startX, tankei_endX);
+                sY = Math.Min(tankei_startY, tankei_endY);
+                eY = Math.Max(tankei_startY, tankei_endY);
+                DropPanel.Refresh();
+            }
+        }
+
+        //四角形の中にある命令を選択する（クリックだけなら選択なし）
+        private void DropPanel_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (!tankei_isLineStart)
+            {
+                return;
+            }
+            Click_No.Clear();
+            if (tankei_isLineEnd)
+            {
+                for (int i = 0; i < Max_Command_No; i++)
+                {
+                    if (!string.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name)
+                        && Com_Info[Access_Routine, i].x >= sX && Com_Info[Access_Routine, i].x + graphic_width <= eX
+                        && Com_Info[Access_Routine, i].y >= sY && Com_Info[Access_Routine, i].y + graphic_height <= eY)
+                    {
+                        Click_No.Add(i.ToString());
+                    }
+                }
+            }
+            tankei_isLineStart = false;
+            tankei_isLineEnd = false;
+            DropPanel.Refresh();
+        }
+
+        //新しい操作を記録したら、やり直しの履歴は使えなくなる
+        private void UndoList_Adjust()
+        {
+            Repair_List.Clear();
+        }
+
+        //カンマ区切りの Before_No に No が含まれているか
+        private bool Check_Before_No(string Before_No, string No)
+        {
+            return Array.IndexOf(Before_No.Split(','), No) != -1;
+        }
+
+        #region パラメータ欄のイベント（Fro_Para と同じ処理）
+        private void ParaEdit_Leave_TIME(object sender, EventArgs e)
+        {
+            Fro_Para.ParaEdit_Leave_TIME(sender, e);
+        }
+
+        private void ParaEdit_Leave_Disp(object sender, EventArgs e)
+        {
+            Fro_Para.ParaEdit_Leave_Disp(sender, e);
+        }
+
+        private void ParaEdit_Leave_ETC(object sender, EventArgs e)
+        {
+            Fro_Para.ParaEdit_Leave_ETC(sender, e);
+        }
+
+        private void trackBar_Scroll_TIME(object sender, EventArgs e)
+        {
+            Fro_Para.trackBar_Scroll_TIME(sender, e);
+        }
+
+        private void trackBar_Scroll_Disp(object sender, EventArgs e)
+        {
+            Fro_Para.trackBar_Scroll_Disp(sender, e);
+        }
+
+        private void ParaEdit_Leave_RGB(object sender, EventArgs e)
+        {
+            try
+            {
+                int RGB = int.Parse((sender as TextBox).Text);
+
+                if (RGB > 255 || RGB < 0)
+                {
+                    (sender as TextBox).Text = ((TrackBar)((TextBox)sender).Tag).Value + "";
+                }
+                else
+                {
+                    ((TrackBar)((TextBox)sender).Tag).Value = RGB;
+                }
+            }
+            catch
+            {
+                (sender as TextBox).Text = ((TrackBar)((TextBox)sender).Tag).Value + "";
+            }
+            Color_Panel.BackColor = Color.FromArgb(Para_TrackBar[0].Value, Para_TrackBar[1].Value, Para_TrackBar[2].Value);
+        }
+
+        private void trackBar_Scroll_RGB(object sender, EventArgs e)
+        {
+            if (!(((TrackBar)sender).Tag is TextBox))   // Mono はハンドル作成時（Tag 設定前）にも Scroll を起こす
+            {
+                return;
+            }
+            ((TextBox)((TrackBar)sender).Tag).Text = (sender as TrackBar).Value + "";
+
+            Color_Panel.BackColor = Color.FromArgb(Para_TrackBar[0].Value, Para_TrackBar[1].Value, Para_TrackBar[2].Value);
+        }
+
+        private void trackBar_Scroll_ETC(object sender, EventArgs e)
+        {
+            if (!(((TrackBar)sender).Tag is TextBox))   // Mono はハンドル作成時（Tag 設定前）にも Scroll を起こす
+            {
+                return;
+            }
+            ((TextBox)((TrackBar)sender).Tag).Text = (sender as TrackBar).Value + "";
+
+            if (Com_Info[Access_Routine, Access_Image_No].Command_Name == "routine")   // サブルーチン番号に応じたタイトルを表示
+            {
+                this.Para_Edit[2].Text = MyConst.SubTitle[(sender as TrackBar).Value - 1];
+            }
+        }
+
+        private void Color_Combo_Changed(object sender, EventArgs e)
+        {
+            int Color_Index = Color_Combo.SelectedIndex;    // 色の選択番号
+            bool[] Color_On = {
+                Color_Index == 0 || Color_Index == 3 || Color_Index == 4 || Color_Index == 6,   // 色に赤を含む
+                Color_Index == 1 || Color_Index == 3 || Color_Index == 5 || Color_Index == 6,   // 色に緑を含む
+                Color_Index == 2 || Color_Index == 4 || Color_Index == 5 || Color_Index == 6 }; // 色に青を含む
+
+            for (int i = 0; i < 3; i++)
+            {
+                Para_TrackBar[i].Value = Color_On[i] ? 255 : 0;
+                trackBar_Scroll_RGB(Para_TrackBar[i], e);
+            }
+        }
+
+        private void Color_Disp_Click(object sender, EventArgs e)
+        {
+            Color_Panel.BackColor = (sender as Panel).BackColor;
+        }
+
+        private void Chara_Picture_Click(object sender, EventArgs e)
+        {
+            string No = ((PictureBox)sender).Name.Remove(0, 12);
+
+            Chara_Disp Selecte_Form = new Chara_Disp();
+
+            Selecte_Form.Left = this.Left + (int)Math.Floor((this.Width - Selecte_Form.Width) / 2.0 + 0.5);
+
+            Selecte_Form.Top = this.Top + (int)Math.Floor((this.Height - Selecte_Form.Height) / 2.0 + 0.5);
+
+            if (Selecte_Form.ShowDialog() == DialogResult.OK)
+            {
+                ((PictureBox)sender).Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\" + Selecte_Form.CharaNo_Result + ".jpg");
+
+                Character_No[int.Parse(No)] = Selecte_Form.CharaNo_Result;
+            }
+        }
+        #endregion
     }
 }

@@ -101,7 +101,7 @@ namespace SF17
             Bitmap bitmap = new Bitmap(this.graphic_width, this.graphic_height);
             this.Drop_Image[cNo].Image = bitmap;
             Graphics graphics = Graphics.FromImage(this.Drop_Image[cNo].Image);
-            Image image = Image.FromFile(this.Change_Image(this.Access_Routine, cNo));
+            Image image = MyFunction.Image_Read(this.Change_Image(this.Access_Routine, cNo));
             graphics.DrawImage(image, 0, 0, image.Width, image.Height);
             image.Dispose();
 
@@ -110,7 +110,7 @@ namespace SF17
                 StringFormat format = new StringFormat();
                 format.Alignment = StringAlignment.Center;
                 format.LineAlignment = StringAlignment.Center;
-                string str = this.Com_Detail(Com_Info[Access_Routine, cNo].Command_Name, Com_Info[Access_Routine, cNo].Para);
+                string str = Com_Detail(Com_Info[Access_Routine, cNo].Command_Name, Com_Info[Access_Routine, cNo].Para);
 
                 if (Com_Info[Access_Routine, cNo].Command_Name == "full_time")
                 {
@@ -130,7 +130,7 @@ namespace SF17
             }
         }
 
-        private string Com_Detail(string comname, string para)
+        internal static string Com_Detail(string comname, string para)
         {
             string[] strArray = para.Split(',');
             if (comname == "full_time")
@@ -305,7 +305,7 @@ namespace SF17
             return -1;
         }
 
-        private string Get_ComName(string No)
+        internal static string Get_ComName(string No)
         {
             switch (No)
             {

@@ -257,6 +257,54 @@ namespace SF17
         }
 
 
+        //共有プログラムリスト（START、メインルーチンの命令、SUB,n とサブルーチンの命令、END）を作成
+        //エラーがあれば空のリストを返す
+        private List<string> Create_Share_List()
+        {
+            List<string> Share_List = new List<string>();
+            Share_List.Add("START");
+            for (int r = 0; r < Max_Routine; r++)
+            {
+                bool Check_Chart = false;
+                for (int j = 0; j < Max_Command_No; j++)
+                {
+                    if (!string.IsNullOrEmpty(Com_Info[r, j].Command_Name))
+                    {
+                        Check_Chart = true;
+                        break;
+                    }
+                }
+                if (r != 0 && !Check_Chart)
+                {
+                    continue;
+                }
+
+                string Connect = Command_Connect(r);
+                if (Connect.StartsWith("-"))
+                {
+                    return new List<string>();
+                }
+                if (r != 0)
+                {
+                    Share_List.Add("SUB," + r);
+                }
+                foreach (string item in Connect.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string name = MyFunction.CutData(item, 1, ',');
+                    if (name == "else" || name == "endif")
+                    {
+                        Share_List.Add(item);
+                    }
+                    else
+                    {
+                        Share_List.Add(Get_ComNo(name) + "," + Com_Info[r, int.Parse(MyFunction.CutData(item, 3, ','))].Para);
+                    }
+                }
+            }
+            Share_List.Add("END");
+            return Share_List;
+        }
+
         //命令が含まれているかチェック
         private bool Check_All_Data(String Data, String Check_St)
         {

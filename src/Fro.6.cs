@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using HidSharp;
 using File_Read_Write;
-using ProgramCheck;
 namespace SF17 {
     public partial class Fro: Form {
         private void GetProgramTimer_Tick(object sender, EventArgs e) {
@@ -376,6 +375,7 @@ namespace SF17 {
                                 }
                                 var fro = new File_Read_Write.File();
                                 fro.File_Save(strs, MyFunction.Base_Folder_Name() + "cache.sf17");
+                                break;
                             }
                         }
                     } else {

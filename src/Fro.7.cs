@@ -2,8 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Bitmap = System.Drawing.Bitmap;
-using CT = CommandTools.CommonTools;  //CommandTools名前空間のCommonToolsクラスにCTという別名をつけます
-using CT_R = CommandTools.Random_Generation; //CommandTools名前空間のRandom_GenerationクラスにCT_Rという別名をつけます
 
 namespace SF17
 {

@@ -409,7 +409,10 @@ namespace SF17
                     im = im.Clone(new Rectangle(left_no, up_no, right_no - left_no + graphic_width + 22, down_no - up_no + graphic_height + 22),
                                 System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-                    im.Save(MyFunction.Base_Folder_Name() + "Report\\Routine" + i.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                    using (FileStream Jpeg_File = File.Create(MyFunction.Base_Folder_Name() + "Report\\Routine" + i.ToString() + ".jpg"))
+                    {
+                        im.Save(Jpeg_File, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    }
                     im.Dispose();
                 }
             }

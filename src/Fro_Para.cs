@@ -161,7 +161,6 @@ namespace SF17
             OK_Button.BackColor = System.Drawing.SystemColors.Control;
             AcceptButton = OK_Button;
             OK_Button.Click += new EventHandler(OK_Button_Click);
-            OK_Button.DialogResult = DialogResult.OK;
             this.pictureBox1.Controls.Add(this.OK_Button);
         }
 
@@ -778,7 +777,7 @@ namespace SF17
                     Para_Picture[i].Location = new Point(x_positon[i], 95);
                     Para_Picture[i].SizeMode = PictureBoxSizeMode.StretchImage;
                     Para_Picture[i].Name = "Para_Picture" + i;
-                    Para_Picture[i].Image = Image.FromFile(Application.StartupPath + "\\Img\\character\\121.jpg");
+                    Para_Picture[i].Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\121.jpg");
                     Para_Picture[i].BringToFront();
                     Para_Picture[i].Click += new EventHandler(Chara_Picture_Click);
                     this.pictureBox1.Controls.Add(this.Para_Picture[i]);
@@ -974,7 +973,7 @@ namespace SF17
         /// </summary>
         /// <param name="sender">イベントの発生源</param>
         /// <param name="e">イベント引数</param>
-        private void ParaEdit_Leave_TIME(object sender, EventArgs e)
+        internal static void ParaEdit_Leave_TIME(object sender, EventArgs e)
         {
             try
             {
@@ -1012,7 +1011,7 @@ namespace SF17
         /// </summary>
         /// <param name="sender">イベントの発生源</param>
         /// <param name="e">イベント引数</param>
-        private void ParaEdit_Leave_Disp(object sender, EventArgs e)
+        internal static void ParaEdit_Leave_Disp(object sender, EventArgs e)
         {
             try
             {
@@ -1079,7 +1078,7 @@ namespace SF17
         /// </summary>
         /// <param name="sender">イベントの発生源</param>
         /// <param name="e">イベント引数</param>
-        private void ParaEdit_Leave_ETC(object sender, EventArgs e)
+        internal static void ParaEdit_Leave_ETC(object sender, EventArgs e)
         {
             try
             {
@@ -1159,7 +1158,7 @@ namespace SF17
 
                 if (Ary_Control.Length != 0)
                 {
-                    ((PictureBox)Ary_Control[0]).Image = Image.FromFile(Application.StartupPath + "\\Img\\character\\" + Selecte_Form.CharaNo_Result + ".jpg");
+                    ((PictureBox)Ary_Control[0]).Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\" + Selecte_Form.CharaNo_Result + ".jpg");
                 }
 
                 Character_No[int.Parse(No)] = Selecte_Form.CharaNo_Result;
@@ -1185,6 +1184,10 @@ namespace SF17
         /// <param name="e">イベント引数</param>
         private void trackBar_Scroll_ETC(object sender, EventArgs e)
         {
+            if (!(((TrackBar)sender).Tag is TextBox))   // Mono はハンドル作成時（Tag 設定前）にも Scroll を起こす
+            {
+                return;
+            }
             ((TextBox)((TrackBar)sender).Tag).Text = (sender as TrackBar).Value + "";
 
             if (Drop_Mode == 10)	// サブルーチン番号に応じたタイトルを表示
@@ -1198,8 +1201,12 @@ namespace SF17
         /// </summary>
         /// <param name="sender">イベントの発生源</param>
         /// <param name="e">イベント引数</param>
-        private void trackBar_Scroll_TIME(object sender, EventArgs e)
+        internal static void trackBar_Scroll_TIME(object sender, EventArgs e)
         {
+            if (!(((TrackBar)sender).Tag is TextBox))   // Mono はハンドル作成時（Tag 設定前）にも Scroll を起こす
+            {
+                return;
+            }
             ((TextBox)((TrackBar)sender).Tag).Text = ((sender as TrackBar).Value * 0.25) + "";
         }
 
@@ -1218,8 +1225,12 @@ namespace SF17
         /// </summary>
         /// <param name="sender">イベントの発生源</param>
         /// <param name="e">イベント引数</param>
-        private void trackBar_Scroll_Disp(object sender, EventArgs e)
+        internal static void trackBar_Scroll_Disp(object sender, EventArgs e)
         {
+            if (!(((TrackBar)sender).Tag is TextBox))   // Mono はハンドル作成時（Tag 設定前）にも Scroll を起こす
+            {
+                return;
+            }
             ((TextBox)((TrackBar)sender).Tag).Text = ((sender as TrackBar).Value * 0.5) + "";
         }
 
@@ -1321,6 +1332,8 @@ namespace SF17
             {
                 Para_Result += ",0";
             }
+
+            DialogResult = DialogResult.OK;    // 結果を作ってから閉じる
         }
 
         /// <summary>

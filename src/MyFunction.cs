@@ -205,6 +205,16 @@ namespace SF17
         }
 
 
+        /// <summary>
+        /// 画像ファイルの読み込み（GDI+にパスを渡さずに読むので、ファイルもロックしない）
+        /// </summary>
+        /// <param name="FileName">画像ファイルのフルパス</param>
+        /// <returns>画像</returns>
+        public static Image Image_Read(string FileName)
+        {
+            return Image.FromStream(new MemoryStream(File.ReadAllBytes(FileName)));
+        }
+
         public static void Temp_Folder_Create()
         {
             if (Directory.Exists(Base_Folder_Name()) == false)
