@@ -72,7 +72,7 @@ namespace SF17 {
                             } else {
                                 this.Com_Info[Beid_n, int.Parse(Beid_s)].Next_No = cnt.ToString();
                             }
-                            if (this.Com_Info[Beid_n, cnt].Before_No != "") {
+                            if (!string.IsNullOrEmpty(this.Com_Info[Beid_n, cnt].Before_No)) {
                                 this.Com_Info[Beid_n, cnt].Before_No = this.Com_Info[Beid_n, cnt].Before_No + ",";
                             }
                             this.Com_Info[Beid_n, cnt].Before_No = this.Com_Info[Beid_n, cnt].Before_No + Beid_s;
@@ -245,7 +245,7 @@ namespace SF17 {
                         Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 6], 16).ToString());
                     }
                     if (cname != "start") {
-                        if (this.Com_Info[Beid_n, Gyou].Before_No != "") {
+                        if (!string.IsNullOrEmpty(this.Com_Info[Beid_n, Gyou].Before_No)) {
                             this.Com_Info[Beid_n, Gyou].Before_No += ",";
                         }
                         this.Com_Info[Beid_n, Gyou].Before_No += Beid_s;

@@ -145,6 +145,9 @@ namespace SF17.Tests
         public string Command_Name, Before_No, Next_No, Next_No2, Para;
         public int No, x, y;
 
+        /// <summary>The entry as the save file writes it (null and "" alike).</summary>
+        public override string ToString() => string.Join("-", No, Command_Name, x, y, Before_No, Next_No, Next_No2, Para);
+
         static Array Table(Fro f) => (Array)Ui.Get(f, "Com_Info");
 
         public static Cmd Of(Fro f, int r, int n)
