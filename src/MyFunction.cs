@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
+using System.Threading;
+using System.Collections.Generic;
 
 namespace SF17
 {
@@ -213,6 +215,31 @@ namespace SF17
         public static Image Image_Read(string FileName)
         {
             return Image.FromStream(new MemoryStream(File.ReadAllBytes(FileName)));
+        }
+
+        /// <summary>
+        /// ウェーブクロックへデータを1バイトずつ送る（プログラム転送と同じ間隔）
+        /// </summary>
+        /// <param name="device">ウェーブクロック</param>
+        /// <param name="Data">送るデータ（先頭の種類～250）</param>
+        /// <returns>接続されておらず送れなかったときは false</returns>
+        public static bool Send_Data(AuroraDevice device, IList<byte> Data)
+        {
+            if (!device.IsPresent())
+            {
+                MessageBox.Show("ウェーブクロックが接続されておりません。", "エラー", MessageBoxButtons.OK);
+                return false;
+            }
+
+            device.Connect();
+            var buf = new byte[1];
+            foreach (byte b in Data)
+            {
+                Thread.Sleep(50);
+                buf[0] = b;
+                device.Transfer(buf);
+            }
+            return true;
         }
 
         public static void Temp_Folder_Create()

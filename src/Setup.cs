@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace SF17
@@ -30,21 +29,11 @@ namespace SF17
         #region ｢送信｣ボタン: アラーム時刻をウェーブクロックへ送る(242,時,分,250)
         private void Send_Button_Click(object sender, EventArgs e)
         {
-            if (!device.IsPresent())
-            {
-                MessageBox.Show("ウェーブクロックが接続されておりません。", "エラー", MessageBoxButtons.OK);
-                return;
-            }
-
             byte[] data = { 242, (byte)Hour_Combo.SelectedIndex, (byte)Minute_Combo.SelectedIndex, 250 };
 
-            device.Connect();
-            var buf = new byte[1];
-            for (int i = 0; i < data.Length; i++)
+            if (!MyFunction.Send_Data(device, data))
             {
-                Thread.Sleep(50);
-                buf[0] = data[i];
-                device.Transfer(buf);
+                return;
             }
 
             MessageBox.Show("アラーム時刻 " + Hour_Combo.Text + ":" + Minute_Combo.Text + " を送信しました。", "確認", MessageBoxButtons.OK);

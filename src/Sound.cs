@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace SF17
@@ -60,12 +59,6 @@ namespace SF17
         #region ｢送信｣ボタン: 音プログラムをウェーブクロックへ送る(243,音符数,高さ,長さ…,250)
         private void Send_Button_Click(object sender, EventArgs e)
         {
-            if (!device.IsPresent())
-            {
-                MessageBox.Show("ウェーブクロックが接続されておりません。", "エラー", MessageBoxButtons.OK);
-                return;
-            }
-
             if (Note_List.Count == 0)
             {
                 MessageBox.Show("音プログラムが空なので送信しません。", "確認", MessageBoxButtons.OK);
@@ -81,13 +74,9 @@ namespace SF17
             }
             data.Add(250);
 
-            device.Connect();
-            var buf = new byte[1];
-            for (int i = 0; i < data.Count; i++)
+            if (!MyFunction.Send_Data(device, data))
             {
-                Thread.Sleep(50);
-                buf[0] = data[i];
-                device.Transfer(buf);
+                return;
             }
 
             MessageBox.Show("音プログラムを送信しました。", "確認", MessageBoxButtons.OK);

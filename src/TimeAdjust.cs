@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace SF17
@@ -26,22 +25,12 @@ namespace SF17
         #region ｢時刻合わせ｣ボタン: PCの現在時刻をウェーブクロックへ送る(241,時,分,秒,250)
         private void Send_Button_Click(object sender, EventArgs e)
         {
-            if (!device.IsPresent())
-            {
-                MessageBox.Show("ウェーブクロックが接続されておりません。", "エラー", MessageBoxButtons.OK);
-                return;
-            }
-
             DateTime Now = DateTime.Now;
             byte[] data = { 241, (byte)Now.Hour, (byte)Now.Minute, (byte)Now.Second, 250 };
 
-            device.Connect();
-            var buf = new byte[1];
-            for (int i = 0; i < data.Length; i++)
+            if (!MyFunction.Send_Data(device, data))
             {
-                Thread.Sleep(50);
-                buf[0] = data[i];
-                device.Transfer(buf);
+                return;
             }
 
             MessageBox.Show("時刻 " + Now.ToString("HH:mm:ss") + " を送信しました。", "確認", MessageBoxButtons.OK);
