@@ -389,6 +389,10 @@ namespace SF17
 
                     Bitmap im = new Bitmap(DropPanel.Width, DropPanel.Height);
                     DropPanel.DrawToBitmap(im, new Rectangle(0, 0, DropPanel.Width, DropPanel.Height));
+                    foreach (Control Command in DropPanel.Controls)   // Mono の DrawToBitmap は命令（子コントロール）を描かないため
+                    {
+                        Command.DrawToBitmap(im, Command.Bounds);
+                    }
 
                     if (left_no >= 22)
                     {
@@ -396,7 +400,7 @@ namespace SF17
                     }
                     if (right_no + graphic_width + 22 >= DropPanel.Width)
                     {
-                        right_no = DropPanel.Width;
+                        right_no = DropPanel.Width - graphic_width - 22;
                     }
                     if (up_no >= 22)
                     {
@@ -404,7 +408,7 @@ namespace SF17
                     }
                     if (down_no + graphic_height + 22 >= DropPanel.Height)
                     {
-                        down_no = DropPanel.Height;
+                        down_no = DropPanel.Height - graphic_height - 22;
                     }
                     im = im.Clone(new Rectangle(left_no, up_no, right_no - left_no + graphic_width + 22, down_no - up_no + graphic_height + 22),
                                 System.Drawing.Imaging.PixelFormat.Format24bppRgb);
