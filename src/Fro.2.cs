@@ -728,7 +728,6 @@ namespace SF17
         //表示中のルーチンの矢印（Next_No：下中央から、Next_No2：ifの右中央から）を描く
         private void Paint_Line()
         {
-            blackPen.CustomEndCap = new AdjustableArrowCap(4, 4);
             for (int i = 0; i < Max_Command_No; i++)
             {
                 if (string.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name))

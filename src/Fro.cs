@@ -382,6 +382,7 @@ namespace SF17
             {
                 DropPanel.Image = new Bitmap(Screen.PrimaryScreen.WorkingArea.Width, DropPanel.Height);
                 grfx = Graphics.FromImage(DropPanel.Image);
+                blackPen.CustomEndCap = new System.Drawing.Drawing2D.AdjustableArrowCap(4, 4);   //矢印
                 this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
                 DropPanel.AllowDrop = true;
 
