@@ -12,7 +12,7 @@ using Xunit;
 namespace SF17.Tests
 {
     /// <summary>
-    /// Runs test code on one UI thread, reaches the forms' private members
+    /// Runs each test in its own process, reaches the forms' private members
     /// and answers the modal windows (MessageBox, dialogs) a job opens.
     /// </summary>
     static class Ui
