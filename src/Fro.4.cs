@@ -265,16 +265,7 @@ namespace SF17
             Share_List.Add("START");
             for (int r = 0; r < Max_Routine; r++)
             {
-                bool Check_Chart = false;
-                for (int j = 0; j < Max_Command_No; j++)
-                {
-                    if (!string.IsNullOrEmpty(Com_Info[r, j].Command_Name))
-                    {
-                        Check_Chart = true;
-                        break;
-                    }
-                }
-                if (r != 0 && !Check_Chart)
+                if (r != 0 && !Check_Chart(r))
                 {
                     continue;
                 }
@@ -303,6 +294,19 @@ namespace SF17
             }
             Share_List.Add("END");
             return Share_List;
+        }
+
+        //ルーチンに命令が置かれているかチェック
+        private bool Check_Chart(int Rou_No)
+        {
+            for (int j = 0; j < Max_Command_No; j++)
+            {
+                if (!string.IsNullOrEmpty(Com_Info[Rou_No, j].Command_Name))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         //命令が含まれているかチェック

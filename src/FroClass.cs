@@ -330,16 +330,7 @@ namespace SF17
 
             for (int i = 0; i < 5; i++)
             {
-                bool Check_Chart = false;
-                for (int j = 0; j < Max_Command_No; j++)
-                {
-                    if (!string.IsNullOrEmpty(Com_Info[i, j].Command_Name))
-                    {
-                        Check_Chart = true;
-                        break;
-                    }
-                }
-                if (Check_Chart)
+                if (Check_Chart(i))
                 {
                     Change_Routine(i);
                     int right_no = 0;
