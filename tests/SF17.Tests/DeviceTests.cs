@@ -9,9 +9,6 @@ namespace SF17.Tests
     /// <summary>Issue 6: transfer to the Wave Clock (stand-in), read it back, run it.</summary>
     public class DeviceTests
     {
-        static byte[] Clock_Program() => ((Dictionary<byte, byte[]>)typeof(AuroraDevice)
-            .GetField("frames", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null))[240];
-
         [Fact]
         public void A_transferred_program_reads_back_with_the_same_commands_and_links_laid_out_anew()
         {
@@ -21,7 +18,7 @@ namespace SF17.Tests
                 var sent = FileTests.Share_List(fro);
                 Ui.Click(fro, "SendBtn_Click");
                 string[] lines = Ui.Get<TextBox>(fro, "textBox2").Lines;
-                Assert.Equal(lines.Skip(1).TakeWhile(l => l != "250").Select(byte.Parse), Clock_Program());
+                Assert.Equal(lines.Skip(1).TakeWhile(l => l != "250").Select(byte.Parse), WindowTests.Frame(240));
                 Assert.True(Ui.Get<PictureBox>(fro, "SendBtn").Enabled);
 
                 Ui.Answer(DialogResult.Yes);   // the program on screen is replaced

@@ -21,8 +21,8 @@ namespace SF17.Tests
 
         static Menu VisibleMenu() => Application.OpenForms.OfType<Menu>().Single(m => m.Visible);
 
-        /// <summary>The last frame of a kind (241 time, 242 alarm, 243 sound) the Wave Clock stand-in received.</summary>
-        static byte[] Frame(byte kind)
+        /// <summary>The last frame of a kind (240 program, 241 time, 242 alarm, 243 sound) the Wave Clock stand-in received.</summary>
+        internal static byte[] Frame(byte kind)
         {
             var frames = (Dictionary<byte, byte[]>)typeof(AuroraDevice).GetField("frames", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             return frames.TryGetValue(kind, out byte[] f) ? f : null;
