@@ -62,6 +62,8 @@ namespace SF17.Tests
             child = true;
             try
             {
+                // the temp folder, as the program's start (Menu_Load) makes it
+                typeof(Fro).Assembly.GetType("SF17.MyFunction").GetMethod("Temp_Folder_Create").Invoke(null, null);
                 var type = typeof(Ui).Assembly.GetType(args[0]);
                 type.GetMethod(args[1]).Invoke(Activator.CreateInstance(type), null);
                 return 0;
