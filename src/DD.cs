@@ -47,7 +47,7 @@ namespace SF17
         }
 
         /// <summary>
-        /// ルーチンごとに列を分けてアイコンを上から順に並べる
+        /// アイコンを上から順に並べる
         /// </summary>
         private void Show_Program(List<string> Share_List)
         {
@@ -62,25 +62,12 @@ namespace SF17
                 {
                     continue;
                 }
-                else if (No == "SUB")
-                {
-                    Add_Icon("end", "", x, ref y);
-                    x += 330;
-                    y = 10;
-                    Label title = new Label();
-                    title.AutoSize = true;
-                    title.Location = new Point(x, y);
-                    title.Text = "サブルーチン " + MyFunction.CutData(item, 2, ',');
-                    Icon_Panel.Controls.Add(title);
-                    y += 20;
-                    Add_Icon("start", "", x, ref y);
-                }
-                else if (No == "else" || No == "endif")
+                else if (No == "20" || No == "21")
                 {
                     Label label = new Label();
                     label.AutoSize = true;
                     label.Location = new Point(x, y);
-                    label.Text = No == "else" ? "そうでなければ" : "ここまで";
+                    label.Text = No == "20" ? "そうでなければ" : "ここまで";
                     Icon_Panel.Controls.Add(label);
                     y += 20;
                 }

@@ -257,8 +257,8 @@ namespace SF17
         }
 
 
-        //共有プログラムリスト（START、メインルーチンの命令、SUB,n とサブルーチンの命令、END）を作成
-        //エラーがあれば空のリストを返す
+        //共有プログラムリスト（START、メインルーチンの命令、END）を作成。else、endif は先頭が 20、21 の行
+        //どのルーチンにエラーがあっても空のリストを返す
         private List<string> Create_Share_List()
         {
             List<string> Share_List = new List<string>();
@@ -277,14 +277,14 @@ namespace SF17
                 }
                 if (r != 0)
                 {
-                    Share_List.Add("SUB," + r);
+                    continue;
                 }
                 foreach (string item in Connect.Split(new char[] { '-' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string name = MyFunction.CutData(item, 1, ',');
                     if (name == "else" || name == "endif")
                     {
-                        Share_List.Add(item);
+                        Share_List.Add((name == "else" ? "20" : "21") + item.Substring(name.Length));
                     }
                     else
                     {

@@ -104,37 +104,7 @@ namespace SF17
             }
         }
 
-        //OKファイル（共有プログラムリストのみ）を読み込む
-        //ルーチン毎に START～END の形に分け、サブルーチンから順に読み込む（表示はメインルーチン）
         private void Read_OKFile(string[] Data)
-        {
-            List<List<string>> Routines = new List<List<string>>();
-            List<int> Rou_Nos = new List<int>();
-            foreach (string line in Data)
-            {
-                if (line == "END")
-                {
-                    break;
-                }
-                if (line == "START" || line.StartsWith("SUB,"))
-                {
-                    Routines.Add(new List<string> { "START" });
-                    Rou_Nos.Add(line == "START" ? 0 : int.Parse(MyFunction.CutData(line, 2, ',')));
-                }
-                else if (Routines.Count != 0)
-                {
-                    Routines[Routines.Count - 1].Add(line);
-                }
-            }
-
-            for (int i = Routines.Count - 1; i >= 0; i--)
-            {
-                Routines[i].Add("END");
-                Read_OKRoutine(Routines[i].ToArray(), Rou_Nos[i]);
-            }
-        }
-
-        private void Read_OKRoutine(string[] Data, int Rou_No)
         {
             List<string> string_comornent = new List<string>();
             List<string> string_all = new List<string>();
@@ -172,25 +142,25 @@ namespace SF17
                 {
                     if (Data[i] == "START")
                     {
-                        Com_Info[Rou_No, Com_No].No = Com_No;
-                        Com_Info[Rou_No, Com_No].Command_Name = "start";
-                        Com_Info[Rou_No, Com_No].Para = "0,0,0,0,0,0";
+                        Com_Info[0, Com_No].No = Com_No;
+                        Com_Info[0, Com_No].Command_Name = "start";
+                        Com_Info[0, Com_No].Para = "0,0,0,0,0,0";
                     }
                     else if (Data[i] == "END")
                     {
-                        Com_Info[Rou_No, Com_No].No = Com_No;
-                        Com_Info[Rou_No, Com_No].Command_Name = "end";
-                        Com_Info[Rou_No, Com_No].Para = "0,0,0,0,0,0";
+                        Com_Info[0, Com_No].No = Com_No;
+                        Com_Info[0, Com_No].Command_Name = "end";
+                        Com_Info[0, Com_No].Para = "0,0,0,0,0,0";
                     }
                     else
                     {
                         string[] Com_Array = Data[i].Split(',');
 
-                        if (Com_Array[0] != "else" && Com_Array[0] != "endif")
+                        if (Com_Array[0] != "20" && Com_Array[0] != "21")
                         {
-                            Com_Info[Rou_No, Com_No].No = Com_No;
-                            Com_Info[Rou_No, Com_No].Command_Name = Get_ComName(Com_Array[0]);
-                            Com_Info[Rou_No, Com_No].Para = Com_Array[1] + "," + Com_Array[2] + "," + Com_Array[3] + "," + Com_Array[4] + "," + Com_Array[5] + "," + Com_Array[6];
+                            Com_Info[0, Com_No].No = Com_No;
+                            Com_Info[0, Com_No].Command_Name = Get_ComName(Com_Array[0]);
+                            Com_Info[0, Com_No].Para = Com_Array[1] + "," + Com_Array[2] + "," + Com_Array[3] + "," + Com_Array[4] + "," + Com_Array[5] + "," + Com_Array[6];
                         }
                         else
                         {
@@ -209,11 +179,11 @@ namespace SF17
 
                 if (Org_Array[0] != "")
                 {
-                    if (Org_Array[0] == "else")
+                    if (Org_Array[0] == "20")
                     {
                         string_all.Add("else");
                     }
-                    else if (Org_Array[0] == "endif")
+                    else if (Org_Array[0] == "21")
                     {
                         string_all.Add("endif");
                     }
@@ -254,7 +224,7 @@ namespace SF17
                         com_no = int.Parse(string_all[i]);
                     }
 
-                    Com_Info[Rou_No, com_no].x = ny;
+                    Com_Info[0, com_no].x = ny;
                 }
             }
 
@@ -264,15 +234,15 @@ namespace SF17
             {
                 if (string_all[i] == "else")
                 {
-                    fy = Com_Info[Rou_No, int.Parse(DashList[DashList.Count - 1])].y + 80;
+                    fy = Com_Info[0, int.Parse(DashList[DashList.Count - 1])].y + 80;
                 }
                 else if (string_all[i] == "endif")
                 {
                     for (int j = 0; j <= com_no; j++)
                     {
-                        if (Com_Info[Rou_No, j].y > ley)
+                        if (Com_Info[0, j].y > ley)
                         {
-                            ley = Com_Info[Rou_No, j].y;
+                            ley = Com_Info[0, j].y;
                         }
                     }
 
@@ -291,7 +261,7 @@ namespace SF17
                         com_no = int.Parse(string_all[i]);
                     }
 
-                    Com_Info[Rou_No, com_no].y = fy;
+                    Com_Info[0, com_no].y = fy;
                     fy += 80;
                 }
             }
@@ -371,22 +341,22 @@ namespace SF17
 
                                 if (tempData != "")
                                 {
-                                    if (Com_Info[Rou_No, int.Parse(tempData)].Before_No != "" && Com_Info[Rou_No, int.Parse(tempData)].Before_No != null)
+                                    if (Com_Info[0, int.Parse(tempData)].Before_No != "" && Com_Info[0, int.Parse(tempData)].Before_No != null)
                                     {
-                                        Com_Info[Rou_No, int.Parse(tempData)].Before_No = Com_Info[Rou_No, int.Parse(tempData)].Before_No + "," + DashList[num1];
+                                        Com_Info[0, int.Parse(tempData)].Before_No = Com_Info[0, int.Parse(tempData)].Before_No + "," + DashList[num1];
                                     }
                                     else
                                     {
-                                        Com_Info[Rou_No, int.Parse(tempData)].Before_No = DashList[num1];
+                                        Com_Info[0, int.Parse(tempData)].Before_No = DashList[num1];
                                     }
 
-                                    Com_Info[Rou_No, int.Parse(DashList[num1])].Next_No2 = tempData;
+                                    Com_Info[0, int.Parse(DashList[num1])].Next_No2 = tempData;
                                 }
                             }
                             else
                             {
-                                Com_Info[Rou_No, int.Parse(ifData)].Before_No = DashList[num1];
-                                Com_Info[Rou_No, int.Parse(DashList[num1])].Next_No2 = ifData;
+                                Com_Info[0, int.Parse(ifData)].Before_No = DashList[num1];
+                                Com_Info[0, int.Parse(DashList[num1])].Next_No2 = ifData;
 
                             }
 
@@ -418,9 +388,9 @@ namespace SF17
                                         Temp = string_comornent[string_comornent.Count - 1];
                                     }
 
-                                    Com_Info[Rou_No, int.Parse(EndIfList[0])].Before_No = Com_Info[Rou_No, int.Parse(EndIfList[0])].Before_No + "," + Temp;
+                                    Com_Info[0, int.Parse(EndIfList[0])].Before_No = Com_Info[0, int.Parse(EndIfList[0])].Before_No + "," + Temp;
 
-                                    Com_Info[Rou_No, int.Parse(Temp)].Next_No = EndIfList[0];
+                                    Com_Info[0, int.Parse(Temp)].Next_No = EndIfList[0];
 
                                     string_comornent.Add(string_all[i]);
                                     EndIfList.RemoveAt(0);
@@ -514,8 +484,8 @@ namespace SF17
 
                     if (Befor_No != "" && Next_No != "")
                     {
-                        Com_Info[Rou_No, int.Parse(Befor_No)].Next_No = Next_No;
-                        Com_Info[Rou_No, int.Parse(Next_No)].Before_No = Befor_No;
+                        Com_Info[0, int.Parse(Befor_No)].Next_No = Next_No;
+                        Com_Info[0, int.Parse(Next_No)].Before_No = Befor_No;
                     }
                 }
                 string_all.Clear();

@@ -45,19 +45,11 @@ namespace SF17
                 {
                     continue;
                 }
-                else if (No == "SUB")
-                {
-                    Text_List.Add("エンド");
-                    Text_List.Add("");
-                    Text_List.Add("サブルーチン " + MyFunction.CutData(item, 2, ','));
-                    Text_List.Add("スタート");
-                    indent = 1;
-                }
-                else if (No == "else")
+                else if (No == "20")
                 {
                     Text_List.Add(new string('　', indent - 1) + "そうでなければ");
                 }
-                else if (No == "endif")
+                else if (No == "21")
                 {
                     indent--;
                     Text_List.Add(new string('　', indent) + "ここまで");
