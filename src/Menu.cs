@@ -35,6 +35,7 @@ namespace SF17
                 DD_Form.Change_Step = false;
                 DD_Form.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                 DD_Form.ShowDialog();
+                DD_Form.Dispose();
             }
             else if (Name == "Menupicture2")
             {
@@ -44,6 +45,7 @@ namespace SF17
                 FSW_Form.Change_Step = false;
                 FSW_Form.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                 FSW_Form.ShowDialog();
+                FSW_Form.Dispose();
             }
             else if (Name == "Menupicture3")
             {
@@ -53,6 +55,7 @@ namespace SF17
                 Word_Form.Change_Step = false;
                 Word_Form.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                 Word_Form.ShowDialog();
+                Word_Form.Dispose();
             }
             else if (Name == "Menupicture4")
             {
@@ -60,6 +63,7 @@ namespace SF17
                 Sound Sound_Form = new Sound();
                 Sound_Form.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                 Sound_Form.ShowDialog();
+                Sound_Form.Dispose();
             }
             else if (Name == "Menupicture6")
             {
@@ -67,6 +71,7 @@ namespace SF17
                 Setup Setup_Form = new Setup();
                 Setup_Form.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                 Setup_Form.ShowDialog();
+                Setup_Form.Dispose();
             }
             else if (Name == "Menupicture7")
             {
@@ -74,11 +79,13 @@ namespace SF17
                 TimeAdjust TimeAdj_Form = new TimeAdjust();
                 TimeAdj_Form.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                 TimeAdj_Form.ShowDialog();
+                TimeAdj_Form.Dispose();
             }
             else if (Name == "Menupicture8")
             {
                 System.Diagnostics.Process data =
                        System.Diagnostics.Process.Start(Application.StartupPath + "\\HTML\\Navi\\SF-17navi.html");
+                data?.Dispose();
             }
         }
         #endregion

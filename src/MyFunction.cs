@@ -169,7 +169,7 @@ namespace SF17
             Temp_Folder_Create();
             if (Directory.Exists(Base_Folder_Name() + "SF-09Temp") == false)
             {
-                Directory.CreateDirectory(Base_Folder_Name() + "09Temp");
+                Directory.CreateDirectory(Base_Folder_Name() + "SF-09Temp");
             }
         }
 

@@ -17,6 +17,13 @@ namespace SF17
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                foreach (System.Windows.Forms.PictureBox pic in Picture_Panel.Controls)
+                {
+                    pic.Image.Dispose();    //ルーチンの図
+                }
+            }
             base.Dispose(disposing);
         }
 

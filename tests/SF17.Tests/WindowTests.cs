@@ -84,6 +84,16 @@ namespace SF17.Tests
         }
 
         [Fact]
+        public void The_SF09_spare_folder_is_made_under_the_name_it_is_looked_for_by()
+        {
+            Ui.Run(() =>
+            {
+                typeof(Fro).Assembly.GetType("SF17.MyFunction").GetMethod("SF09_Folder_Create").Invoke(null, null);
+                Assert.True(Directory.Exists(Temp("SF-09Temp")));
+            });
+        }
+
+        [Fact]
         public void Each_window_opened_from_the_Menu_goes_back_to_a_new_Menu_when_closed()
         {
             Ui.Run(() =>
