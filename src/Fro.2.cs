@@ -87,7 +87,7 @@ namespace SF17
                         else
                         {
                             // 背景色を青色
-                            this.Para_TrackBar[i].BackColor = Color.FromArgb(192, 255, 255);
+                            this.Para_TrackBar[i].BackColor = Color.FromArgb(192, 192, 255);
                         }
                         this.Para_TrackBar[i].Location = new System.Drawing.Point(5, 425 + (i * 45));
                         this.Para_TrackBar[i].Maximum = 255;             // 移動幅の最大値を決定
@@ -932,10 +932,12 @@ namespace SF17
 
             if (Selecte_Form.ShowDialog() == DialogResult.OK)
             {
+                ((PictureBox)sender).Image.Dispose();
                 ((PictureBox)sender).Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\" + Selecte_Form.CharaNo_Result + ".jpg");
 
                 Character_No[int.Parse(No)] = Selecte_Form.CharaNo_Result;
             }
+            Selecte_Form.Dispose();
         }
         #endregion
     }

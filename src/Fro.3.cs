@@ -127,7 +127,9 @@ namespace SF17
 
                 RectangleF layoutRectangle = new Rectangle(0, 0, this.graphic_width, this.graphic_height);
                 graphics.DrawString(str, this.objFont, Brushes.Black, layoutRectangle, format);
+                format.Dispose();
             }
+            graphics.Dispose();
         }
 
         internal static string Com_Detail(string comname, string para)
@@ -554,6 +556,8 @@ namespace SF17
                         {
                             break;
                         }
+                        Undo_List.Add("4=" + Com_Info[Access_Routine, Access_Image_No].No.ToString() + "-" + Com_Info[Access_Routine, Access_Image_No].Command_Name + "-" + Com_Info[Access_Routine, Access_Image_No].x.ToString() + "-" + Com_Info[Access_Routine, Access_Image_No].y.ToString() + "-" + Com_Info[Access_Routine, Access_Image_No].Before_No + "-" + Com_Info[Access_Routine, Access_Image_No].Next_No + "-" + Com_Info[Access_Routine, Access_Image_No].Next_No2 + "-" + Com_Info[Access_Routine, Access_Image_No].Para);
+                        UndoList_Adjust();
                         if (!string.IsNullOrEmpty(Com_Info[Access_Routine, Access_Image_No].Next_No2))
                         {
                             string next_no = Com_Info[Access_Routine, Access_Image_No].Next_No2;
@@ -620,6 +624,7 @@ namespace SF17
             UndoList_Adjust();
 
             string com_name = Get_ComName(Drag_No);
+            Command_Info Before_Info = Com_Info[Access_Routine, Access_Image_No];   //キャンセル時に戻す
 
             if (Com_Info[Access_Routine, Access_Image_No].Command_Name == "if" && com_name != "if")
             {
@@ -635,10 +640,19 @@ namespace SF17
                 int scrollvalue = this.panel1.VerticalScroll.Value;
                 para.Left = this.Left + this.Get_Fro_Para_x(this.panel1.Width, this.PointToClient(Cursor.Position).X, para.Width, scrollvalue);
                 para.Top = (this.Top + this.Get_Fro_Para_y(this.panel1.Height, this.PointToClient(Cursor.Position).Y, para.Height, scrollvalue));
-                if (para.ShowDialog() == DialogResult.OK)
+                DialogResult Para_Answer = para.ShowDialog();
+                para.Dispose();
+                if (Para_Answer == DialogResult.OK)
                 {
                     Com_Info[Access_Routine, Access_Image_No].Para = para.Para_Result;
                     this.Zukei_Output(Access_Image_No);
+                }
+                else
+                {
+                    //キャンセルしたら元の命令のまま
+                    Com_Info[Access_Routine, Access_Image_No] = Before_Info;
+                    Undo_List.RemoveAt(Undo_List.Count - 1);
+                    return;
                 }
             }
             else

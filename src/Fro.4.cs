@@ -131,7 +131,7 @@ namespace SF17
                     {
                         ConnectDataStr += Data;
                     }
-                    DataStr = DataStr.Replace(Data, ConnectDataStr);
+                    DataStr = (DataStr + "-").Replace(Data + "-", ConnectDataStr + "-").TrimEnd('-');   //番号の前方一致（1 と 10 など）を置き換えないよう区切りまで含める
                 }
                 else
                 {
@@ -222,7 +222,7 @@ namespace SF17
                             {
                                 ConnectDataStr += Data;
                             }
-                            DataStr = DataStr.Replace(Data, ConnectDataStr);
+                            DataStr = (DataStr + "-").Replace(Data + "-", ConnectDataStr + "-").TrimEnd('-');   //番号の前方一致（1 と 10 など）を置き換えないよう区切りまで含める
 
 
                             break;
@@ -417,7 +417,10 @@ namespace SF17
                     var parastr = Com_Info[rNo, start].Para.Split(',');
                     if (Com_Info[rNo, start].Command_Name == "routine")
                     {
-                        SubRoutineList.Add(parastr[1]);
+                        if (!SubRoutineList.Contains(parastr[1]))
+                        {
+                            SubRoutineList.Add(parastr[1]);
+                        }
                     }
 
                     if (Com_Info[rNo, start].Command_Name == "loop")
@@ -618,7 +621,14 @@ namespace SF17
 
             catch
             {
-
+                SendPanel.Visible = false;
+                progressBar1.Visible = false;
+                timer1.Enabled = true;
+                プログラム転送ToolStripMenuItem.Enabled = true;
+                プログラム実行ToolStripMenuItem.Enabled = true;
+                SendBtn.Enabled = true;
+                Playbtn.Enabled = true;
+                MessageBox.Show("プログラムの転送に失敗しました。", "エラー", MessageBoxButtons.OK);
             }
         }
 
@@ -858,9 +868,9 @@ namespace SF17
 
             string Get_St = "";
 
-            while (SubRoutineList.Count > 0)
+            for (int k = 0; k < SubRoutineList.Count; k++)   //調べたルーチンは残し、同じルーチンを二度調べない
             {
-                Get_St = Program_Check(int.Parse(SubRoutineList[0]));
+                Get_St = Program_Check(int.Parse(SubRoutineList[k]));
                 if (Get_St == "-1")
                 {
                     return "プログラムがきちんと結ばれておりません。プログラムを確認して下さい。";
@@ -877,7 +887,6 @@ namespace SF17
                 {
                     return "プログラムを確認して下さい。";
                 }
-                SubRoutineList.RemoveAt(0);
             }
 
             return Get_St;
@@ -1153,6 +1162,12 @@ namespace SF17
             catch
             {
                 Jikko_Flag = false;
+                プログラム転送ToolStripMenuItem.Enabled = true;
+                プログラム実行ToolStripMenuItem.Enabled = true;
+                SendBtn.Enabled = true;
+                Playbtn.Enabled = true;
+                timer1.Enabled = true;
+                MessageBox.Show("プログラムの実行に失敗しました。", "エラー", MessageBoxButtons.OK);
             }
         }
 

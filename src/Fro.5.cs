@@ -94,7 +94,7 @@ namespace SF17
                 }
             }
 
-            if (Text_Data[0] == "OK")
+            if (Text_Data.Length > 0 && Text_Data[0] == "OK")
             {
                 Read_OKFile(Text_Data);
             }
@@ -247,6 +247,7 @@ namespace SF17
                     }
 
                     fy = ley + 80;
+                    DashList.RemoveAt(DashList.Count - 1);   //内側の if を閉じる
                 }
                 else
                 {
@@ -857,7 +858,7 @@ namespace SF17
                 if ((sender as ToolStripMenuItem).Name == "左揃えToolStripMenuItem")
                 { NX = Temp_Xmin; }
                 else if ((sender as ToolStripMenuItem).Name == "中央揃えToolStripMenuItem")
-                { NX = Temp_Xmin + (int)Math.Floor((Temp_Xmax - Temp_Xmin) / 2 + 0.5D); }
+                { NX = Temp_Xmin + (int)Math.Floor((Temp_Xmax - Temp_Xmin) / 2.0 + 0.5D); }
                 else { NX = Temp_Xmax; }
                 for (int i = 0; i < Click_No.Count; i++)
                 {
@@ -868,7 +869,7 @@ namespace SF17
             {
                 if (Click_No.Count > 2)
                 {
-                    int Interval_X = (int)Math.Floor((Temp_Xmax - Temp_Xmin) / (Click_No.Count - 1) + 0.5D);
+                    int Interval_X = (int)Math.Floor((Temp_Xmax - Temp_Xmin) / (Click_No.Count - 1.0) + 0.5D);
                     List<string> No_1 = new List<string>();
                     for (int i = 0; i < Click_No.Count; i++)
                     {
@@ -897,7 +898,7 @@ namespace SF17
                 if ((sender as ToolStripMenuItem).Name == "上揃えToolStripMenuItem")
                 { NY = Temp_Ymin; }
                 else if ((sender as ToolStripMenuItem).Name == "中央揃えToolStripMenuItem1")
-                { NY = Temp_Ymin + (int)Math.Floor((Temp_Ymax - Temp_Ymin ) / 2 + 0.5D); }
+                { NY = Temp_Ymin + (int)Math.Floor((Temp_Ymax - Temp_Ymin ) / 2.0 + 0.5D); }
                 else { NY = Temp_Ymax; }
                 for (int i = 0; i < Click_No.Count; i++)
                 {
@@ -908,7 +909,7 @@ namespace SF17
             {
                 if (Click_No.Count > 2)
                 {
-                    int Interval_Y = (int)Math.Floor((Temp_Ymax - Temp_Ymin) / (Click_No.Count - 1) + 0.5D);
+                    int Interval_Y = (int)Math.Floor((Temp_Ymax - Temp_Ymin) / (Click_No.Count - 1.0) + 0.5D);
                     List<string> No_1 = new List<string>();
                     for (int i = 0; i < Click_No.Count; i++)
                     {

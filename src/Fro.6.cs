@@ -48,6 +48,7 @@ namespace SF17 {
             string Para4 = "";
             string Para5 = "";
             string cname = "";
+            try {   //受信データにE6が無い・壊れたバイトがあるときも、読み込み画面を閉じる
             for (;;) {
                 if (f > 128) {
                     Delete_Program();
@@ -287,7 +288,10 @@ namespace SF17 {
                     Gyou = this.Get_Image_No(Beid_n);
                 }
             }
-            {
+            } catch {
+                Delete_Program();
+                MessageBox.Show("転送済みデータの読み込みに失敗しました。", "エラー");
+            } finally {
                 this.Undo_List.Clear();
                 this.Repair_List.Clear();
                 this.panel1.AutoScrollPosition = new Point(0, 0);
@@ -410,7 +414,9 @@ namespace SF17 {
                         frm2.Step_Mode = 2;
                         frm2.Show();
                     }
-                } catch {}
+                } catch {
+                    MessageBox.Show("他のステップで開くことが出来ません。", "エラー");
+                }
             }
         }
         private bool step1okng(string item) {

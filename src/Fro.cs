@@ -337,6 +337,7 @@ namespace SF17
                             grfx.DrawRectangle(_Pen, x - 2, y - 2, graphic_width + 3, graphic_height + 3);
                             System.Threading.Thread.Sleep(50);
                         }
+                        _Pen.Dispose();
                         if(AddressNo != "0" && Com_Info[Access_Routine, int.Parse(addNo)].Command_Name == "routine")
                         { 
                             Jikko_MainRoutine_Flag = false;
@@ -611,10 +612,19 @@ namespace SF17
                     OPara.Left = this.Left + Get_Fro_Para_x(panel1.Width, PointToClient(KariPoint).X, OPara.Width, scrollPos);
                     OPara.Top = this.Top + Get_Fro_Para_y(panel1.Height, PointToClient(KariPoint).Y, OPara.Height, scrollPos);
 
-                    if (OPara.ShowDialog() == DialogResult.OK)
+                    DialogResult Para_Answer = OPara.ShowDialog();
+                    OPara.Dispose();
+                    if (Para_Answer == DialogResult.OK)
                     {
                         Com_Info[Access_Routine, Access_Image_No].Para = OPara.Para_Result;
                         Zukei_Output(Access_Image_No);
+                    }
+                    else
+                    {
+                        //キャンセルしたら配置しない
+                        Drop_Image[Access_Image_No].Dispose();
+                        Com_Info[Access_Routine, Access_Image_No] = new Command_Info();
+                        return;
                     }
                 }
                 else

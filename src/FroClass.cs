@@ -401,8 +401,10 @@ namespace SF17
                     {
                         down_no = DropPanel.Height - graphic_height - 22;
                     }
+                    Bitmap full = im;   //切り抜く前の画像は捨てる
                     im = im.Clone(new Rectangle(left_no, up_no, right_no - left_no + graphic_width + 22, down_no - up_no + graphic_height + 22),
                                 System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                    full.Dispose();
 
                     using (FileStream Jpeg_File = File.Create(MyFunction.Base_Folder_Name() + "Report\\Routine" + i.ToString() + ".jpg"))
                     {
@@ -486,6 +488,12 @@ namespace SF17
 
             }
 
+            if (!device.IsPresent())
+            {
+                MessageBox.Show("本体との接続が確認出来ません。", "エラー");
+                return;
+            }
+
             Delete_Program();
 
             GetDataPanel.Left = (int)Math.Floor((double)(this.Width - GetDataPanel.Width) / 2 + 0.5) - DropPanel.Left;
@@ -494,11 +502,6 @@ namespace SF17
             GetDataPanel.Visible = true;
 
             timer1.Enabled = false;
-            if (!device.IsPresent())
-            {
-                MessageBox.Show("本体との接続が確認出来ません。", "エラー");
-                return;
-            }
             textBox5.Text = "";
             GetProgram_Flag = true;
             device.ProLoad();

@@ -284,7 +284,7 @@ namespace SF17
                         else if (i == 1)    // Greenの場合
                             Para_TrackBar[i].BackColor = Color.FromArgb(192, 255, 192);
                         else                 // Blueの場合
-                            Para_TrackBar[i].BackColor = Color.FromArgb(192, 255, 255);
+                            Para_TrackBar[i].BackColor = Color.FromArgb(192, 192, 255);
 
                         Para_TrackBar[i].Location = new Point(5, 72 + i * 45);
                         Para_TrackBar[i].Maximum = 255;
@@ -994,6 +994,10 @@ namespace SF17
                             ((TrackBar)((TextBox)sender).Tag).Value = Time_int;
                         }
                     }
+                    else
+                    {
+                        (sender as TextBox).Text = ((TrackBar)((TextBox)sender).Tag).Value * 0.25 + "";
+                    }
                 }
                 else
                 {
@@ -1031,6 +1035,10 @@ namespace SF17
                         {
                             ((TrackBar)((TextBox)sender).Tag).Value = Time_int;
                         }
+                    }
+                    else
+                    {
+                        (sender as TextBox).Text = ((TrackBar)((TextBox)sender).Tag).Value * 0.5 + "";
                     }
                 }
                 else
@@ -1158,11 +1166,13 @@ namespace SF17
 
                 if (Ary_Control.Length != 0)
                 {
+                    ((PictureBox)Ary_Control[0]).Image.Dispose();
                     ((PictureBox)Ary_Control[0]).Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\" + Selecte_Form.CharaNo_Result + ".jpg");
                 }
 
                 Character_No[int.Parse(No)] = Selecte_Form.CharaNo_Result;
             }
+            Selecte_Form.Dispose();
         }
 
         /// <summary>

@@ -35,6 +35,40 @@ namespace SF17.Tests
         }
 
         [Fact]
+        public void Reading_back_a_clock_that_holds_no_program_says_so_and_closes_the_panel()
+        {
+            Ui.Run(() =>
+            {
+                var fro = CanvasTests.Open();
+                Ui.Answer(DialogResult.OK);
+                Ui.Click(fro, "送信済みデータの読み込みToolStripMenuItem_Click");
+                Ui.Pump(6000);                 // GetProgramTimer
+                Assert.Equal(new[] { "転送済みデータの読み込みに失敗しました。" }, Ui.Messages);
+                Assert.False(Ui.Get<Panel>(fro, "GetDataPanel").Visible);
+                Assert.True(Ui.Get<Timer>(fro, "timer1").Enabled);
+            });
+        }
+
+        [Fact]
+        public void Sub_routines_that_call_each_other_are_checked_once_each()
+        {
+            Ui.Run(() =>
+            {
+                var fro = CanvasTests.Chart(10);   // start → routine (sub 1) → end
+                CanvasTests.Join(fro, 0, 2);
+                CanvasTests.Join(fro, 2, 1);
+                // as read from a file: sub 1 calls sub 2, and sub 2 calls sub 1
+                for (int r = 1; r <= 2; r++)
+                {
+                    Cmd.Put(fro, r, 0, "start", 50, 10, "0,0,0,0,0,0", next: "1");
+                    Cmd.Put(fro, r, 1, "routine", 50, 90, "0," + (3 - r) + ",0,0,0,0", next: "2", before: "0");
+                    Cmd.Put(fro, r, 2, "end", 50, 170, "0,0,0,0,0,0", before: "1");
+                }
+                Assert.Equal("0", Ui.Call(fro, "Get_Error_St"));
+            });
+        }
+
+        [Fact]
         public void Running_a_program_outlines_each_command_in_red_and_then_enables_the_buttons()
         {
             Ui.Run(() =>
@@ -49,7 +83,7 @@ namespace SF17.Tests
                 var canvas = (Bitmap)Ui.Get<PictureBox>(fro, "DropPanel").Image;
                 Ui.Get<AuroraDevice>(fro, "device").DataRecieved += (s, e) =>
                 {
-                    Assert.False(Ui.Get<PictureBox>(fro, "Playbtn").Enabled);
+                    if (e.data[1] == 0x11) Assert.False(Ui.Get<PictureBox>(fro, "Playbtn").Enabled);   // until the end (0xFF) comes
                     for (int n = 1; n < 4; n++)
                     {
                         Color c = canvas.GetPixel(Cmd.Of(fro, 0, n).x - 2, Cmd.Of(fro, 0, n).y + 20);
@@ -60,6 +94,13 @@ namespace SF17.Tests
                 Assert.Equal(new[] { 2, 3, 1 }, outlined);   // sound, timer, end in program order
                 Assert.True(Ui.Get<PictureBox>(fro, "Playbtn").Enabled);
                 Assert.NotEqual(255, canvas.GetPixel(Cmd.Of(fro, 0, 1).x - 2, Cmd.Of(fro, 0, 1).y + 20).R);
+
+                // a failure while the clock runs it is told, and the buttons come back
+                Ui.Get<AuroraDevice>(fro, "device").DataRecieved += (s, e) => throw new System.IO.IOException();
+                Ui.Answer(DialogResult.OK);
+                Ui.Click(fro, "Playbtn_Click");
+                Assert.Equal(new[] { "プログラムの実行に失敗しました。" }, Ui.Messages);
+                Assert.True(Ui.Get<PictureBox>(fro, "Playbtn").Enabled);
             });
         }
 
