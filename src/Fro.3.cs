@@ -99,7 +99,10 @@ namespace SF17
         private void Zukei_Output(int cNo)
         {
             Bitmap bitmap = new Bitmap(this.graphic_width, this.graphic_height);
+            Image before = this.Drop_Image[cNo].Image;
+            bitmap.Tag = "Zukei";
             this.Drop_Image[cNo].Image = bitmap;
+            if (before != null && "Zukei".Equals(before.Tag)) before.Dispose();   //前に描いた図形を破棄（パレットの絵はそのまま）
             Graphics graphics = Graphics.FromImage(this.Drop_Image[cNo].Image);
             Image image = MyFunction.Image_Read(this.Change_Image(this.Access_Routine, cNo));
             graphics.DrawImage(image, 0, 0, image.Width, image.Height);
@@ -116,7 +119,7 @@ namespace SF17
                 {
                     if (Com_Info[Access_Routine, cNo].Para.IndexOf("0,0,0,0") != -1)
                     {
-                        str = str.Replace("点灯", "消灯");
+                        str = str.Replace("LED", "LED 消灯");
                     }
                 }
 

@@ -717,7 +717,9 @@ namespace SF17
                 Control[] Comp = Controls.Find("Drop_Image" + ai.ToString(), true);
                 if (Comp.Length != 0)
                 {
+                    Image before = ((PictureBox)Comp[0]).Image;
                     ((PictureBox)Comp[0]).Dispose();
+                    if (before != null) before.Dispose();   //命令の図形も破棄
                 }
             }
         }

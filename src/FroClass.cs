@@ -40,12 +40,14 @@ namespace SF17
                 {
                     MessageBox.Show("配置できる命令数は" + Max_Command_No.ToString() + "個までです。これ以上命令を追加できません。", "警告",
                        MessageBoxButtons.OK);
+                    foreach (string n in New_List) Com_Info[Access_Routine, int.Parse(n)] = new Command_Info();   //途中まで貼り付けた命令は取り消す
                     return;
                 }
                 if (Get_Total_Byte_Count() > 120)
                 {
                     MessageBox.Show("これ以上命令を追加できません。(バイト数オーバー)", "警告",
                         MessageBoxButtons.OK);
+                    foreach (string n in New_List) Com_Info[Access_Routine, int.Parse(n)] = new Command_Info();   //途中まで貼り付けた命令は取り消す
                     return;
                 }
 
