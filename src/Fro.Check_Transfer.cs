@@ -681,7 +681,7 @@ namespace SF17
                 }
 
                 //ソフト上の処理
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < Max_Routine; i++)
                 {
                     for (int j = 0; j < Max_Command_No; j++)
                     {
@@ -822,7 +822,7 @@ namespace SF17
         private int Get_Byte_Adrress(int Rou, int No)
         {
             int BytaAddress = 0;
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < Max_Routine; i++)
             {
                 for (int j = 0; j < Max_Command_No; j++)
                 {
@@ -1190,7 +1190,7 @@ namespace SF17
         {
 
             int cnt = 0;
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < Max_Routine; i++)
             {
                 for (int j = 0; j < Max_Command_No; j++)
                 {
@@ -1222,7 +1222,7 @@ namespace SF17
 
 
 
-            for (i = 0; i < 5; i++)
+            for (i = 0; i < Max_Routine; i++)
             {
                 for (j = 0; j < Max_Command_No; j++)
                 {
@@ -1313,7 +1313,7 @@ namespace SF17
                 Save_List.Add(MyConst.SubTitle[i]);
             }
 
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < Max_Routine; i++)
             {
                 for (int j = 0; j < Max_Command_No; j++)
                 {

@@ -299,7 +299,7 @@ namespace SF17
         private int Get_Image_No(int RNo)
         {
             int num = 0;
-            for (int i = 1; i < 60; i++)
+            for (int i = 1; i < Max_Command_No; i++)
             {
                 if (string.IsNullOrEmpty(Com_Info[RNo, i].Command_Name))
                 {
@@ -485,7 +485,7 @@ namespace SF17
                     return;
                 isLineEnd = false;
                 string s2 = "";
-                for (int i = 0; i < 60; i++)
+                for (int i = 0; i < Max_Command_No; i++)
                 {
                     if (!string.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name) && (endX > Com_Info[Access_Routine, i].x) && ((endX < (Com_Info[Access_Routine, i].x + this.graphic_width)) && (endY > Com_Info[Access_Routine, i].y)) && (endY < (Com_Info[Access_Routine, i].y + this.graphic_height)))
                     {
@@ -551,7 +551,7 @@ namespace SF17
                     return;
                 isLineEnd = false;
                 string str5 = "";
-                for (int j = 0; j < 60; j++)
+                for (int j = 0; j < Max_Command_No; j++)
                 {
                     if (!string.IsNullOrEmpty(Com_Info[Access_Routine, j].Command_Name) && (endX > Com_Info[Access_Routine, j].x) && ((endX < (Com_Info[Access_Routine, j].x + this.graphic_width)) && (endY > Com_Info[Access_Routine, j].y)) && (endY < (Com_Info[Access_Routine, j].y + this.graphic_height)))
                     {
@@ -931,7 +931,7 @@ namespace SF17
 
         public void Change_RoutineName_Edit()
         {
-            for (int i = 0; i < 60; i++)
+            for (int i = 0; i < Max_Command_No; i++)
             {
                 if ((Com_Info[Access_Routine, i].Command_Name == "routine") && (i != Access_Image_No))
                 {

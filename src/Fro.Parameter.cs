@@ -20,7 +20,7 @@ namespace SF17
                     this.Para_Label[i].Name = "Para_Label" + i; // 名前を決定
                     this.Para_Label[i].BackColor = Color.White; // 背景色を決定
                     this.Para_Label[i].Visible = true;          // パネルを表示する
-                    this.Para_Label[i].Size = new System.Drawing.Size(Max_Command_No, 12);
+                    this.Para_Label[i].Size = new System.Drawing.Size(60, 12);
                     this.Para_Label[i].Text = CStr[i];
                     if (i < 3)
                     {
@@ -204,7 +204,7 @@ namespace SF17
                 this.Command_Panel.Controls.Add(this.Color_Panel);
 
                 this.Para_Label[0] = new Label();
-                this.Para_Label[0].Size = new System.Drawing.Size(Max_Command_No, 12);
+                this.Para_Label[0].Size = new System.Drawing.Size(60, 12);
                 this.Para_Label[0].Location = new System.Drawing.Point( 80, 505);
                 this.Para_Label[0].Name = "Para_Label0";
                 this.Para_Label[0].BackColor = Color.White;
@@ -219,7 +219,7 @@ namespace SF17
                 { // 変更可能点が２つ
                     string[] CStr = { "明るさ\u3000：", "点灯時間：" };
                     this.Para_Label[i] = new Label();// パラメーターラベルを作成
-                    this.Para_Label[i].Size = new System.Drawing.Size(Max_Command_No, 12);
+                    this.Para_Label[i].Size = new System.Drawing.Size(60, 12);
                     this.Para_Label[i].Location = new System.Drawing.Point(3, 408 + (i * 45));
                     this.Para_Label[i].Name = "Para_Label" + i; // 名前を決定
                     this.Para_Label[i].BackColor = Color.White; // 背景色を決定
@@ -322,7 +322,7 @@ namespace SF17
                         { return; }
                     }
                     this.Para_Label[i] = new Label();// パラメーターラベルを作成
-                    this.Para_Label[i].Size = new System.Drawing.Size(Max_Command_No, 12);
+                    this.Para_Label[i].Size = new System.Drawing.Size(60, 12);
                     this.Para_Label[i].Location = new System.Drawing.Point(3, 408 + (i * 45));
                     this.Para_Label[i].Name = "Para_Label" + i; // 名前を決定
                     this.Para_Label[i].BackColor = Color.White; // 背景色を決定
@@ -407,7 +407,7 @@ namespace SF17
                 if (Command_Kind_Combo.SelectedIndex == 2 || Command_Kind_Combo.SelectedIndex == 3)
                 {
                     this.Para_Label[0] = new Label();// パラメーターラベルを作成
-                    this.Para_Label[0].Size = new System.Drawing.Size(Max_Command_No, 12);
+                    this.Para_Label[0].Size = new System.Drawing.Size(60, 12);
                     this.Para_Label[0].Location = new System.Drawing.Point(3, 408);
                     this.Para_Label[0].Name = "Para_Label0"; // 名前を決定
                     this.Para_Label[0].BackColor = Color.White; // 背景色を決定
@@ -469,7 +469,7 @@ namespace SF17
                     this.Para_ClockCombo[1].Size = new System.Drawing.Size(40, 20);
                     this.Para_ClockCombo[1].Location = new System.Drawing.Point(70, 428);
                     this.Para_ClockCombo[1].Name = "Para_ClockCombo1";
-                    for (int j = 0; j < Max_Command_No; j++)
+                    for (int j = 0; j < 60; j++)
                     {
                         this.Para_ClockCombo[1].Items.Add((j).ToString("D2"));
                     }
@@ -504,7 +504,7 @@ namespace SF17
                 if (Command_Kind_Combo.SelectedIndex == 2 || Command_Kind_Combo.SelectedIndex == 3)
                 {
                     this.Para_Label[0] = new Label();// パラメーターラベルを作成
-                    this.Para_Label[0].Size = new System.Drawing.Size(Max_Command_No, 12);
+                    this.Para_Label[0].Size = new System.Drawing.Size(60, 12);
                     this.Para_Label[0].Location = new System.Drawing.Point(3, 408);
                     this.Para_Label[0].Name = "Para_Label0"; // 名前を決定
                     this.Para_Label[0].BackColor = Color.White; // 背景色を決定
@@ -559,7 +559,7 @@ namespace SF17
                 if (Com_Info[Access_Routine, No].Command_Name == "loop" && Command_Kind_Combo.SelectedIndex == 1)
                 { return; }
                 this.Para_Label[0] = new Label();// パラメーターラベルを作成
-                this.Para_Label[0].Size = new System.Drawing.Size(Max_Command_No, 12);
+                this.Para_Label[0].Size = new System.Drawing.Size(60, 12);
                 this.Para_Label[0].Location = new System.Drawing.Point(3, 408);
                 this.Para_Label[0].Name = "Para_Label0"; // 名前を決定
                 this.Para_Label[0].BackColor = Color.White; // 背景色を決定
@@ -639,7 +639,7 @@ namespace SF17
                 if (Com_Info[Access_Routine, No].Command_Name == "routine")
                 {
                     this.Para_Label[2] = new Label();
-                    this.Para_Label[2].Size = new System.Drawing.Size(Max_Command_No, 12);
+                    this.Para_Label[2].Size = new System.Drawing.Size(60, 12);
                     this.Para_Label[2].Location = new System.Drawing.Point(3, 498);
                     this.Para_Label[2].Name = "Para_Label2";
                     this.Para_Label[2].BackColor = Color.White;
@@ -670,7 +670,7 @@ namespace SF17
                     this.Command_Panel.Controls.Add(this.Para_Picture[i]);
                 }
                 this.Para_Label[0] = new Label();
-                this.Para_Label[0].Size = new System.Drawing.Size(Max_Command_No, 12);
+                this.Para_Label[0].Size = new System.Drawing.Size(60, 12);
                 this.Para_Label[0].Location = new System.Drawing.Point(3, 508);
                 this.Para_Label[0].Name = "Para_Label0";
                 this.Para_Label[0].BackColor = Color.White;

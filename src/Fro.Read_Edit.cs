@@ -67,7 +67,7 @@ namespace SF17
                         MyConst.SubTitle[z] = Text_Data[i + 2 + z];
                     }
 
-                    for (int m = 0; m < 5; m++)
+                    for (int m = 0; m < Max_Routine; m++)
                     {
                         for (int k = 0; k < Max_Command_No; k++)
                         {
@@ -131,7 +131,7 @@ namespace SF17
             Com_No = 0;
             for (int i = iStart; i <= iEnd; i++)
             {
-                if (Get_Total_Byte_Count() > 120)
+                if (Get_Total_Byte_Count() > MyConst.MAX_Total_Byte_Count)
                 {
                     MessageBox.Show("読み込む命令数が最大数を超えている為開けません。(メモリ数オーバー)", "エラー",MessageBoxButtons.OK);
                     Delete_Program();

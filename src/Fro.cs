@@ -674,8 +674,7 @@ namespace SF17
                 }
 
                 //メモリ領域占拠状態チェック
-                int ha = Get_Total_Byte_Count();
-                if (ha > 120)
+                if (Get_Total_Byte_Count() > MyConst.MAX_Total_Byte_Count)
                 {
                     MessageBox.Show("これ以上命令を追加できません。(バイト数オーバー)", "警告", MessageBoxButtons.OK);
                     Drop_Image_Dispose();

@@ -43,7 +43,7 @@ namespace SF17
                     foreach (string n in New_List) Com_Info[Access_Routine, int.Parse(n)] = new Command_Info();   //途中まで貼り付けた命令は取り消す
                     return;
                 }
-                if (Get_Total_Byte_Count() > 120)
+                if (Get_Total_Byte_Count() > MyConst.MAX_Total_Byte_Count)
                 {
                     MessageBox.Show("これ以上命令を追加できません。(バイト数オーバー)", "警告",
                         MessageBoxButtons.OK);
@@ -318,7 +318,7 @@ namespace SF17
             MyFunction.Report_Folder_Create();
             try
             {
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < Max_Routine; i++)
                 {
                     if (File.Exists(MyFunction.Base_Folder_Name() + "Report\\Routine" + i.ToString() + ".jpg"))
                     {
@@ -330,7 +330,7 @@ namespace SF17
             {
             }
 
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < Max_Routine; i++)
             {
                 if (Check_Chart(i))
                 {
@@ -423,7 +423,7 @@ namespace SF17
             Save_Picture();
             bool jpg_exist = false;
 
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < Max_Routine; i++)
             {
                 String myJpegPath =
                     MyFunction.Base_Folder_Name() + "Report\\Routine" + i + ".jpg";

@@ -3,7 +3,7 @@ namespace SF17
     public static class MyConst
     {
         //機器の定数
-        public const int MAX_Total_Byte_Count = 120;  //1項目の最大文字数
+        public const int MAX_Total_Byte_Count = 120;  //プログラムの最大バイト数
         public const int Kousin_Time = 4;  //200ms
         public static bool Change_Step = false;       //ステップ変更
         public static string reponen;             //年
