@@ -34,45 +34,45 @@ namespace SF17 {
 			for (var I = 0; I < 8; I++) {
 				var G = Controls.Find("Para_Label" + I, true);
 				if (G.Length != 0)
-					((System.Windows.Forms.Label)G[0]).Dispose();
+					G[0].Dispose();
 			}
 			for (var I = 0; I < 7; I++) {
 				var G = Controls.Find("Color_Disp" + I, true);
 				if (G.Length != 0)
-					((System.Windows.Forms.Panel)G[0]).Dispose();
+					G[0].Dispose();
 			}
 			for (var I = 0; I < 4; I++) {
 				var G = Controls.Find("Para_Edit" + I, true);
 				if (G.Length != 0)
-					((System.Windows.Forms.TextBox)G[0]).Dispose();
+					G[0].Dispose();
 				G = Controls.Find("Para_TrackBar" + I, true);
 				if (G.Length != 0)
-					((System.Windows.Forms.TrackBar)G[0]).Dispose();
+					G[0].Dispose();
 			}
 			var A = Controls.Find("Color_Panel", true);
 			if (A.Length != 0)
-				((System.Windows.Forms.Panel)A[0]).Dispose();
+				A[0].Dispose();
 			var B = Controls.Find("Color_Combo", true);
 			if (B.Length != 0)
-				((System.Windows.Forms.ComboBox)B[0]).Dispose();
+				B[0].Dispose();
 			for (var I = 0; I < 4; I++) {
 				var C = Controls.Find("Para_Picture" + I, true);
 				if (C.Length != 0)
-					((System.Windows.Forms.PictureBox)C[0]).Dispose();
+					C[0].Dispose();
 			}
 			for (var I = 0; I < 2; I++) {
 				var E = Controls.Find("Para_ClockCombo" + I, true);
 				if (E.Length != 0)
-					((System.Windows.Forms.ComboBox)E[0]).Dispose();
+					E[0].Dispose();
 			}
 		}
 		private void Dispose_Combo() {
 			var A = Controls.Find("OK_Button", true);
 			if (A.Length != 0)
-				((System.Windows.Forms.Button)A[0]).Dispose();
+				A[0].Dispose();
 			var B = Controls.Find("Command_Kind_Combo", true);
 			if (B.Length != 0)
-				((System.Windows.Forms.ComboBox)B[0]).Dispose();
+				B[0].Dispose();
 		}
 	}
 }

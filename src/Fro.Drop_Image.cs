@@ -142,7 +142,7 @@ namespace SF17
             {
                 if (strArray[0] == "0")
                 {
-                    return ("ﾌﾙｶﾗｰLED " + (((double)int.Parse(strArray[4])) * 0.25).ToString() + "秒");
+                    return ("ﾌﾙｶﾗｰLED " + (int.Parse(strArray[4]) * 0.25).ToString() + "秒");
                 }
                 if (strArray[0] == "1")
                 {
@@ -162,7 +162,7 @@ namespace SF17
             {
                 if (strArray[0] == "0")
                 {
-                    return ("バックライト点灯 " + strArray[1] + "% " + (((double)int.Parse(strArray[2])) * 0.25).ToString() + "秒");
+                    return ("バックライト点灯 " + strArray[1] + "% " + (int.Parse(strArray[2]) * 0.25).ToString() + "秒");
                 }
                 if (strArray[0] == "1")
                 {
@@ -268,7 +268,7 @@ namespace SF17
             }
             if (comname == "display")
             {
-                return ("液晶表示 " + (((double)int.Parse(strArray[5])) * 0.5).ToString() + "秒");
+                return ("液晶表示 " + (int.Parse(strArray[5]) * 0.5).ToString() + "秒");
             }
             return "";
         }
@@ -382,7 +382,7 @@ namespace SF17
             int pointx = Com_Info[Access_Routine, Access_Image_No].x;
             int pointy = Com_Info[Access_Routine, Access_Image_No].y;
 
-            if (((pointx + e.X) > (pointx + (int)Math.Floor((double)(this.graphic_width / 2))) - 15) && ((pointx + e.X) < (pointx + (int)Math.Floor((double)(this.graphic_width / 2))) + 15))
+            if (((pointx + e.X) > (pointx + this.graphic_width / 2) - 15) && ((pointx + e.X) < (pointx + this.graphic_width / 2) + 15))
             {
                 if (((pointy + e.Y) > ((pointy + this.graphic_height) - 20)) && ((pointy + e.Y) < (pointy + this.graphic_height)))
                 {
@@ -404,7 +404,7 @@ namespace SF17
 
             if (((pointx + e.X) > ((pointx + this.graphic_width) - 20)) && ((pointx + e.X) < (pointx + this.graphic_width)))
             {
-                if (((pointy + e.Y) > ((pointy + (int)Math.Floor((double)(this.graphic_height / 2))) - 15)) && ((pointy + e.Y) < (pointy + (int)Math.Floor((double)(this.graphic_height / 2))) + 15))
+                if (((pointy + e.Y) > ((pointy + this.graphic_height / 2) - 15)) && ((pointy + e.Y) < (pointy + this.graphic_height / 2) + 15))
                 {
                     if (Com_Info[Access_Routine, Access_Image_No].Command_Name == "if")
                     {
@@ -674,20 +674,20 @@ namespace SF17
                     {
                         if (((strArray[1] == "0") && (strArray[2] == "0")) && (strArray[3] == "0"))
                         {
-                            (controlArray[0] as PictureBox).BackColor = Color.FromArgb(0x80, 0x80, 0x80);
+                            controlArray[0].BackColor = Color.FromArgb(0x80, 0x80, 0x80);
                         }
                         else
                         {
-                            (controlArray[0] as PictureBox).BackColor = Color.FromArgb(int.Parse(strArray[1]), int.Parse(strArray[2]), int.Parse(strArray[3]));
+                            controlArray[0].BackColor = Color.FromArgb(int.Parse(strArray[1]), int.Parse(strArray[2]), int.Parse(strArray[3]));
                         }
                     }
                     else if (strArray[0] == "1")
                     {
-                        (controlArray[0] as PictureBox).BackColor = Color.FromArgb(0x80, 0x80, 0x80);
+                        controlArray[0].BackColor = Color.FromArgb(0x80, 0x80, 0x80);
                     }
                     else
                     {
-                        (controlArray[0] as PictureBox).BackColor = MyFunction.Get_ColorName(strArray[1]);
+                        controlArray[0].BackColor = MyFunction.Get_ColorName(strArray[1]);
                     }
                 }
             }
@@ -873,20 +873,20 @@ namespace SF17
                     {
                         if (((strArray[1] == "0") && (strArray[2] == "0")) && (strArray[3] == "0"))
                         {
-                            (controlArray[0] as PictureBox).BackColor = Color.FromArgb(0x80, 0x80, 0x80);
+                            controlArray[0].BackColor = Color.FromArgb(0x80, 0x80, 0x80);
                         }
                         else
                         {
-                            (controlArray[0] as PictureBox).BackColor = Color.FromArgb(int.Parse(strArray[1]), int.Parse(strArray[2]), int.Parse(strArray[3]));
+                            controlArray[0].BackColor = Color.FromArgb(int.Parse(strArray[1]), int.Parse(strArray[2]), int.Parse(strArray[3]));
                         }
                     }
                     else if (strArray[0] == "1")
                     {
-                        (controlArray[0] as PictureBox).BackColor = Color.FromArgb(0x80, 0x80, 0x80);
+                        controlArray[0].BackColor = Color.FromArgb(0x80, 0x80, 0x80);
                     }
                     else
                     {
-                        (controlArray[0] as PictureBox).BackColor = MyFunction.Get_ColorName(strArray[1]);
+                        controlArray[0].BackColor = MyFunction.Get_ColorName(strArray[1]);
                     }
                 }
             }
@@ -899,7 +899,7 @@ namespace SF17
             Control[] controlArray = this.Controls.Find("Color_Panel", true);
             if (controlArray.Length != 0)
             {
-                Color backColor = (controlArray[0] as Panel).BackColor;
+                Color backColor = controlArray[0].BackColor;
                 if (backColor == Color.Red)
                 {
                     return "0";

@@ -598,7 +598,7 @@ namespace SF17
                 //コントロールが見つかったら貼り付け
                 if (ccc.Length != 0)
                 {
-                    ((PictureBox)ccc[0]).Controls.Add(Drop_Image[Access_Image_No]);
+                    ccc[0].Controls.Add(Drop_Image[Access_Image_No]);
                 }
 
                 //////////////////////////パラメーター設定フォーム表示/////////////////////////////
@@ -643,22 +643,22 @@ namespace SF17
                         {
                             if (kari[1] == "0" && kari[2] == "0" && kari[3] == "0")
                             {
-                                ((PictureBox)wakk[0]).BackColor = Color.FromArgb(128, 128, 128);
+                                wakk[0].BackColor = Color.FromArgb(128, 128, 128);
                             }
                             else
                             {
-                                ((PictureBox)wakk[0]).BackColor = Color.FromArgb(int.Parse(kari[1]), int.Parse(kari[2]), int.Parse(kari[3]));
+                                wakk[0].BackColor = Color.FromArgb(int.Parse(kari[1]), int.Parse(kari[2]), int.Parse(kari[3]));
                             }
                         }
                         else
                         {
                             if (kari[0] == "1")
                             {
-                                ((PictureBox)wakk[0]).BackColor = Color.FromArgb(128, 128, 128);
+                                wakk[0].BackColor = Color.FromArgb(128, 128, 128);
                             }
                             else
                             {
-                                ((PictureBox)wakk[0]).BackColor = MyFunction.Get_ColorName(kari[1]);
+                                wakk[0].BackColor = MyFunction.Get_ColorName(kari[1]);
                             }
                         }
                     }
@@ -717,7 +717,7 @@ namespace SF17
                 if (Comp.Length != 0)
                 {
                     Image before = ((PictureBox)Comp[0]).Image;
-                    ((PictureBox)Comp[0]).Dispose();
+                    Comp[0].Dispose();
                     if (before != null) before.Dispose();   //命令の図形も破棄
                 }
             }
@@ -779,7 +779,7 @@ namespace SF17
                 //コントロールが見つかったら貼り付け
                 if (ccc.Length != 0)
                 {
-                    ((PictureBox)ccc[0]).Controls.Add(Drop_Image[ai]);
+                    ccc[0].Controls.Add(Drop_Image[ai]);
                 }
             }
         }

@@ -574,7 +574,7 @@ namespace SF17
             }
             else
             {
-                num = (int)Math.Floor((double)(Math.Sqrt(num) * 12) + 0.5);
+                num = (int)Math.Floor(Math.Sqrt(num) * 12 + 0.5);
             }
 
             num = (int)Math.Floor(num / 100d * 255d);

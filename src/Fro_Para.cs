@@ -806,7 +806,7 @@ namespace SF17
                 this.Para_TrackBar[0].Size = new Size(148, 20);
                 this.Para_TrackBar[0].Location = new Point(5, 167);
                 this.Para_TrackBar[0].TickStyle = System.Windows.Forms.TickStyle.None;
-                this.Para_TrackBar[0].BackColor = Color.White; ;
+                this.Para_TrackBar[0].BackColor = Color.White;
                 this.Para_TrackBar[0].Name = "Para_TrackBar0";
                 this.Para_TrackBar[0].BringToFront();
                 this.Para_TrackBar[0].LargeChange = 1;
@@ -905,7 +905,7 @@ namespace SF17
 
                 if (Ary_Control.Length != 0)
                 {
-                    ((Label)Ary_Control[0]).Dispose();
+                    Ary_Control[0].Dispose();
                 }
             }
 
@@ -915,7 +915,7 @@ namespace SF17
 
                 if (Ary_Control.Length != 0)
                 {
-                    ((Panel)Ary_Control[0]).Dispose();
+                    Ary_Control[0].Dispose();
                 }
             }
             for (int i = 0; i < 4; i++)
@@ -924,27 +924,27 @@ namespace SF17
 
                 if (Ary_Control.Length != 0)
                 {
-                    ((TextBox)Ary_Control[0]).Dispose();
+                    Ary_Control[0].Dispose();
                 }
                 Ary_Control = this.Controls.Find("Para_TrackBar" + i, true);
 
                 if (Ary_Control.Length != 0)
                 {
-                    ((TrackBar)Ary_Control[0]).Dispose();
+                    Ary_Control[0].Dispose();
                 }
             }
             Control[] Ary_Color_Panel = this.Controls.Find("Color_Panel", true);
 
             if (Ary_Color_Panel.Length != 0)
             {
-                ((Panel)Ary_Color_Panel[0]).Dispose();
+                Ary_Color_Panel[0].Dispose();
             }
 
             Control[] Ary_Color_Combo = this.Controls.Find("Color_Combo", true);
 
             if (Ary_Color_Combo.Length != 0)
             {
-                ((ComboBox)Ary_Color_Combo[0]).Dispose();
+                Ary_Color_Combo[0].Dispose();
             }
 
             for (int i = 0; i < 4; i++)
@@ -953,7 +953,7 @@ namespace SF17
 
                 if (Ary_Control.Length != 0)
                 {
-                    ((PictureBox)Ary_Control[0]).Dispose();
+                    Ary_Control[0].Dispose();
                 }
             }
 
@@ -963,7 +963,7 @@ namespace SF17
 
                 if (Ary_Control.Length != 0)
                 {
-                    ((ComboBox)Ary_Control[0]).Dispose();
+                    Ary_Control[0].Dispose();
                 }
             }
         }
