@@ -566,8 +566,7 @@ namespace SF17
                     return;
                 }
 
-                List<string> CommandString = new List<string>();
-                CommandString = Create_Data_List();
+                List<string> CommandString = Create_Data_List();
                 if (CommandString.Count == 0)//エラーだったら抜ける
                 {
                     return;
@@ -1080,8 +1079,7 @@ namespace SF17
                 }
                 WriteData += Bytestr;
             }
-            var Timestr = "";
-            Timestr = Convert.ToString(int.Parse(Para[4]), 2);
+            var Timestr = Convert.ToString(int.Parse(Para[4]), 2);
             int Timelen = Timestr.Length;
             for (var i = 0; i < 7 - Timelen; i++)
             {
@@ -1109,8 +1107,7 @@ namespace SF17
                 }
                 WriteData += Bytestr;
             }
-            var Timestr = "";
-            Timestr = Convert.ToString(int.Parse(Para[4]), 2);
+            var Timestr = Convert.ToString(int.Parse(Para[4]), 2);
             int Timelen = Timestr.Length;
             for (var i = 0; i < 5 - Timelen; i++)
             {
@@ -1277,11 +1274,10 @@ namespace SF17
 
         private void Create_Save_List()
         {
-            List<string> Control_List1 = new List<string>();
             Save_List.Clear();
 
 
-            Control_List1 = Create_Share_List();
+            List<string> Control_List1 = Create_Share_List();
             if (Control_List1.Count == 0)
             {
                 Save_List.Add("NG");
@@ -1333,8 +1329,7 @@ namespace SF17
             if (Save_List[0] == "OK")
             {
                 Save_List.Add("SEND");
-                List<string> Send_List = new List<string>();
-                Send_List = Create_Data_List();
+                List<string> Send_List = Create_Data_List();
                 foreach (string s in Send_List)
                 {
                     Save_List.Add(s);

@@ -298,13 +298,11 @@ namespace SF17
 
         private int Get_Image_No(int RNo)
         {
-            int num = 0;
             for (int i = 1; i < Max_Command_No; i++)
             {
                 if (string.IsNullOrEmpty(Com_Info[RNo, i].Command_Name))
                 {
-                    num = i;
-                    return num;
+                    return i;
                 }
             }
             return -1;
@@ -712,17 +710,11 @@ namespace SF17
 
         private int Get_Fro_Para_y(int DPHeight, int y, int gh, int scrollvalue)
         {
-            int num3;
-            int num = DPHeight - gh;
             if (y < (DPHeight - gh) - 40)
             {
-                num3 = y + 40;
+                return y + 40;
             }
-            else
-            {
-                num3 = num;
-            }
-            return num3;
+            return DPHeight - gh;
         }
 
         private int Get_ComNo(string ComName)

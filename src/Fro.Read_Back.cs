@@ -347,8 +347,7 @@ namespace SF17 {
             dw.ShowDialog();
         }
         private void STEP1アイコンで表示ToolStripMenuItem_Click(object sender, EventArgs e) {
-            List < string > tmp01 = new List < string > ();
-            tmp01 = Create_Data_List();
+            List < string > tmp01 = Create_Data_List();
             if (tmp01.Count == 0) {
                 MessageBox.Show("プログラムが正しくないので他のステップで開くことが出来ません。", "エラー");
                 return;

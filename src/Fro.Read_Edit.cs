@@ -112,7 +112,7 @@ namespace SF17
             List<string> EndIfList = new List<string>();
             List<string> DashList = new List<string>();
 
-            int iStart = 0, iEnd = 0, Com_No, befIF_No, befDash_No;
+            int iStart = 0, iEnd = 0, Com_No, befIF_No;
 
             for (int i = 0; i < Max_Command_No && i < Data.Length; i++)
             {

@@ -475,7 +475,7 @@ namespace SF17
                 Bitmap bmp = (Bitmap)((PictureBox)sender).Image;
                 DataObject data = new DataObject(DataFormats.Bitmap, bmp);
 
-                DragDropEffects dde1 = pic.DoDragDrop(data, DragDropEffects.All);
+                pic.DoDragDrop(data, DragDropEffects.All);
             }
         }
 
@@ -788,15 +788,13 @@ namespace SF17
         private int Get_Total_Byte_Count()
         {
             int kari = 0;
-            int New_kari = 0;
             for (int bi = 0; bi < Max_Routine; bi++)
             {
                 for (int ai = 0; ai < Max_Command_No; ai++)
                 {
                     if (!string.IsNullOrEmpty(Com_Info[bi, ai].Command_Name))
                     {
-                        New_kari = Get_Command_Byte(Com_Info[bi, ai].Command_Name, Com_Info[bi, ai].Para);
-                        kari += New_kari;
+                        kari += Get_Command_Byte(Com_Info[bi, ai].Command_Name, Com_Info[bi, ai].Para);
                     }
                 }
             }

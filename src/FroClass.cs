@@ -577,8 +577,7 @@ namespace SF17
                 num = (int)Math.Floor(Math.Sqrt(num) * 12 + 0.5);
             }
 
-            num = (int)Math.Floor(num / 100d * 255d);
-            return num;
+            return (int)Math.Floor(num / 100d * 255d);
         }
         private string IntToBin(int No, int Keta)
         {
