@@ -276,24 +276,24 @@ namespace SF17
         private string Change_Image(int R_NO, int AC_NO)
         {
             string comName = Com_Info[R_NO, AC_NO].Command_Name;
-            string str2 = Application.StartupPath + @"\Img\Icon\Fro\ZU\Color\";
+            string Icon_Folder = Application.StartupPath + @"\Img\Icon\Fro\ZU\Color\";
             if (comName == "start")
             {
-                return (str2 + "start.gif");
+                return (Icon_Folder + "start.gif");
             }
             if (comName == "end")
             {
-                return (str2 + "end.gif");
+                return (Icon_Folder + "end.gif");
             }
             if (!(comName == "loop"))
             {
-                return (str2 + comName + ".gif");
+                return (Icon_Folder + comName + ".gif");
             }
             if (MyFunction.CutData(Com_Info[R_NO, AC_NO].Para, 1, ',') == "0")
             {
-                return (str2 + "loop.gif");
+                return (Icon_Folder + "loop.gif");
             }
-            return (str2 + "endloop.gif");
+            return (Icon_Folder + "endloop.gif");
         }
 
         private int Get_Image_No(int RNo)
@@ -482,7 +482,7 @@ namespace SF17
                 if (!isLineEnd)
                     return;
                 isLineEnd = false;
-                string s2 = "";
+                string New_Before_No = "";
                 for (int i = 0; i < Max_Command_No; i++)
                 {
                     if (!string.IsNullOrEmpty(Com_Info[Access_Routine, i].Command_Name) && (endX > Com_Info[Access_Routine, i].x) && ((endX < (Com_Info[Access_Routine, i].x + this.graphic_width)) && (endY > Com_Info[Access_Routine, i].y)) && (endY < (Com_Info[Access_Routine, i].y + this.graphic_height)))
@@ -513,18 +513,18 @@ namespace SF17
                             string nextno = Com_Info[Access_Routine, Access_Image_No].Next_No;
                             string before_no = Com_Info[Access_Routine, int.Parse(nextno)].Before_No;
                             string[] strArray = before_no.Split(',');
-                            foreach (string str4 in strArray)
+                            foreach (string bNo in strArray)
                             {
-                                if (str4 != Access_Image_No.ToString())
+                                if (bNo != Access_Image_No.ToString())
                                 {
-                                    if (!string.IsNullOrEmpty(s2))
+                                    if (!string.IsNullOrEmpty(New_Before_No))
                                     {
-                                        s2 = s2 + ",";
+                                        New_Before_No = New_Before_No + ",";
                                     }
-                                    s2 = s2 + str4;
+                                    New_Before_No = New_Before_No + bNo;
                                 }
                             }
-                            Com_Info[Access_Routine, int.Parse(nextno)].Before_No = s2;
+                            Com_Info[Access_Routine, int.Parse(nextno)].Before_No = New_Before_No;
                         }
                         Com_Info[Access_Routine, Access_Image_No].Next_No = i.ToString();
                         if (!string.IsNullOrEmpty(Com_Info[Access_Routine, i].Before_No))
@@ -548,7 +548,7 @@ namespace SF17
                 if (!isLineEnd)
                     return;
                 isLineEnd = false;
-                string str5 = "";
+                string New_Before_No = "";
                 for (int j = 0; j < Max_Command_No; j++)
                 {
                     if (!string.IsNullOrEmpty(Com_Info[Access_Routine, j].Command_Name) && (endX > Com_Info[Access_Routine, j].x) && ((endX < (Com_Info[Access_Routine, j].x + this.graphic_width)) && (endY > Com_Info[Access_Routine, j].y)) && (endY < (Com_Info[Access_Routine, j].y + this.graphic_height)))
@@ -564,18 +564,18 @@ namespace SF17
                             string next_no = Com_Info[Access_Routine, Access_Image_No].Next_No2;
                             string before_no = Com_Info[Access_Routine, int.Parse(next_no)].Before_No;
                             string[] strArray2 = before_no.Split(',');
-                            foreach (string str7 in strArray2)
+                            foreach (string bNo in strArray2)
                             {
-                                if (str7 != Access_Image_No.ToString())
+                                if (bNo != Access_Image_No.ToString())
                                 {
-                                    if (!string.IsNullOrEmpty(str5))
+                                    if (!string.IsNullOrEmpty(New_Before_No))
                                     {
-                                        str5 = str5 + ",";
+                                        New_Before_No = New_Before_No + ",";
                                     }
-                                    str5 = str5 + str7;
+                                    New_Before_No = New_Before_No + bNo;
                                 }
                             }
-                            Com_Info[Access_Routine, int.Parse(next_no)].Before_No = str5;
+                            Com_Info[Access_Routine, int.Parse(next_no)].Before_No = New_Before_No;
                         }
                         Com_Info[Access_Routine, Access_Image_No].Next_No2 = j.ToString();
                         if (!string.IsNullOrEmpty(Com_Info[Access_Routine, j].Before_No))
@@ -794,7 +794,7 @@ namespace SF17
 
 
             MyFunction myFunction = new MyFunction();
-            int num = myFunction.Get_Para_Count(Get_ComNo(comName), Command_Kind_Combo.SelectedIndex);
+            int Para_Count = myFunction.Get_Para_Count(Get_ComNo(comName), Command_Kind_Combo.SelectedIndex);
             val = Command_Kind_Combo.SelectedIndex.ToString();
             Control[] controlArray1;
 
@@ -820,7 +820,7 @@ namespace SF17
             {
                 if (comName == "wait" && Command_Kind_Combo.SelectedIndex == 5)
                 {
-                    for (int j = 0; j < num; j++)
+                    for (int j = 0; j < Para_Count; j++)
                     {
                         controlArray1 = this.Controls.Find("Para_ClockCombo" + j.ToString(), true);
                         if (controlArray1.Length != 0)
@@ -832,7 +832,7 @@ namespace SF17
                 }
                 else
                 {
-                    for (int j = 0; j < num; j++)
+                    for (int j = 0; j < Para_Count; j++)
                     {
                         controlArray1 = this.Controls.Find("Para_TrackBar" + j.ToString(), true);
 
@@ -844,7 +844,7 @@ namespace SF17
                 }
             }
 
-            for (int i = 0; i < (5 - num); i++)
+            for (int i = 0; i < (5 - Para_Count); i++)
             {
                 val = val + ",0";
             }

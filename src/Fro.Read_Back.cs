@@ -32,7 +32,7 @@ namespace SF17 {
             List < string > SELECT_NAME = new List < string > ();
             List < string > ROUTINE_NAME = new List < string > ();
             List < string > TMP_ROUTINE_NAME = new List < string > ();
-            Int32 Alias = 0;
+            Int32 Address = 0;
             Int32 Beid_n = 0;
             string Beid_s = "0";
             int Gyou = 0;
@@ -55,7 +55,7 @@ namespace SF17 {
                     return;
                 }
                 f += 1;
-                tmp_data = tmp_gd[Alias];
+                tmp_data = tmp_gd[Address];
                 tmp_data2 = Convert.ToUInt32(tmp_data, 16).ToString();
                 if (tmp_data2 == "250") {
                     break;
@@ -66,7 +66,7 @@ namespace SF17 {
                 Int32 cnt = 0;
                 for (int i = 0; i < ROUTINE_NAME.Count; i++) {
                     if (MyFunction.CutData(ROUTINE_NAME[i], 1, ',') == Beid_n.ToString()) {
-                        if (MyFunction.CutData(ROUTINE_NAME[i], 2, ',') == Alias.ToString()) {
+                        if (MyFunction.CutData(ROUTINE_NAME[i], 2, ',') == Address.ToString()) {
                             SELECT_FLAG = true;
                             if (this.Com_Info[Beid_n, int.Parse(Beid_s)].Command_Name == "if" && FLAG == false) {
                                 this.Com_Info[Beid_n, int.Parse(Beid_s)].Next_No2 = cnt.ToString();
@@ -88,7 +88,7 @@ namespace SF17 {
                         if (TMP_ROUTINE_NAME.Count == 0) {
                             break;
                         } else {
-                            Alias = int.Parse(TMP_ROUTINE_NAME[0]);
+                            Address = int.Parse(TMP_ROUTINE_NAME[0]);
                             Beid_n += 1;
                             Gyou = 0;
                             Beid_s = "0";
@@ -100,7 +100,7 @@ namespace SF17 {
                     } else {
                         for (int i = 0; i < SELECT_NAME.Count; i++) {
                             if (MyFunction.CutData(SELECT_NAME[i], 1, ',') == Beid_n.ToString()) {
-                                Alias = int.Parse(MyFunction.CutData(SELECT_NAME[i], 3, ','));
+                                Address = int.Parse(MyFunction.CutData(SELECT_NAME[i], 3, ','));
                                 Beid_s = MyFunction.CutData(SELECT_NAME[i], 2, ',');
                                 FLAG = false;
                                 LOOP_TRUE = true;
@@ -114,11 +114,11 @@ namespace SF17 {
                     }
                 }
                 if (LOOP_TRUE == false) {
-                    ROUTINE_NAME.Add(Beid_n.ToString() + "," + Alias.ToString());
+                    ROUTINE_NAME.Add(Beid_n.ToString() + "," + Address.ToString());
                     this.Com_Info[Beid_n, Gyou].No = Gyou;
                     this.Com_Info[Beid_n, Gyou].Command_Name = cname;
                     if (cname == "routine") {
-                        string tn = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
+                        string tn = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                         bool rd = false;
                         for (int i = 0; i < TMP_ROUTINE_NAME.Count; i++) {
                             if (TMP_ROUTINE_NAME[i] == tn) {
@@ -129,24 +129,24 @@ namespace SF17 {
                         }
                         if (rd == false) {
                             this.Com_Info[Beid_n, Gyou].Para = "0," + (TMP_ROUTINE_NAME.Count + 1).ToString() + ",0,0,0,0";
-                            TMP_ROUTINE_NAME.Add(Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString());
+                            TMP_ROUTINE_NAME.Add(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
-                        Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString());
+                        Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                     } else if (cname == "start") {
                         this.Com_Info[Beid_n, Gyou].Para = "0,0,0,0,0,0";
-                        Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString());
+                        Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                     } else if (cname == "end") {
                         this.Com_Info[Beid_n, Gyou].Para = "0,0,0,0,0,0";
                     } else if (cname == "timer") {
                         if (tmp_data2 == "163" || tmp_data2 == "164") {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
-                            Para2 = Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
+                            Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
                             this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 160).ToString() + "," + Para1 + "," + Para2 + ",0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 3], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
                         } else {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                             this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 160).ToString() + "," + Para1 + ",0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         }
                     } else if (cname == "full_time") {
                         string ms1 = "";
@@ -155,9 +155,9 @@ namespace SF17 {
                         string ms4 = "";
                         Int32 ms5 = 0;
                         if (tmp_data2 == "131" || tmp_data2 == "132") {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
-                            Para2 = Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString();
-                            Para3 = Convert.ToUInt32(tmp_gd[Alias + 3], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
+                            Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
+                            Para3 = Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString();
                             string hd = ByteTo2sin(Para1, Para2, Para3);
                             ms1 = hd.Substring(1, 6);
                             ms2 = hd.Substring(7, 6);
@@ -165,11 +165,11 @@ namespace SF17 {
                             ms4 = hd.Substring(19, 5);
                             ms5 = int.Parse(Convert.ToUInt32(ms4, 2).ToString());
                             this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 130).ToString() + "," + this.BinTovalue(ms1).ToString() + "," + this.BinTovalue(ms2).ToString() + "," + this.BinTovalue(ms3).ToString() + "," + ms5.ToString() + ",0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 4], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 4], 16).ToString());
                         } else {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
-                            Para2 = Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString();
-                            Para3 = Convert.ToUInt32(tmp_gd[Alias + 3], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
+                            Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
+                            Para3 = Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString();
                             string hd = ByteTo2sin1(tmp_data2, Para1, Para2, Para3);
                             ms1 = hd.Substring(1, 6);
                             ms2 = hd.Substring(7, 6);
@@ -177,73 +177,73 @@ namespace SF17 {
                             ms4 = hd.Substring(19, 7);
                             ms5 = int.Parse(Convert.ToUInt32(ms4, 2).ToString());
                             this.Com_Info[Beid_n, Gyou].Para = "0," + this.BinTovalue(ms1).ToString() + "," + this.BinTovalue(ms2).ToString() + "," + this.BinTovalue(ms3).ToString() + "," + ms5.ToString() + ",0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 4], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 4], 16).ToString());
                         }
                     } else if (cname == "full_conti") {
                         if (tmp_data2 == "135") {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                             this.Com_Info[Beid_n, Gyou].Para = "0," + Para1 + ",0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         } else {
                             this.Com_Info[Beid_n, Gyou].Para = "1,0,0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                     } else if (cname == "light_led") {
                         if (tmp_data2 == "140") {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
-                            Para2 = Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
+                            Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
                             this.Com_Info[Beid_n, Gyou].Para = "0," + Para1 + "," + Para2 + ",0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 3], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
                         } else {
                             this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 140).ToString() + ",0,0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                     } else if (cname == "sound") {
                         this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 150).ToString() + ",0,0,0,0,0";
-                        Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString());
+                        Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                     } else if (cname == "wait") {
                         if (tmp_data2 == "172" || tmp_data2 == "173") {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                             this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 170).ToString() + "," + Para1 + ",0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         } else if (tmp_data2 == "175") {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
-                            Para2 = Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
+                            Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
                             this.Com_Info[Beid_n, Gyou].Para = "5," + Para1 + "," + Para2 + ",0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 3], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
                         } else {
                             this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 170).ToString() + ",0,0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                     } else if (cname == "if") {
                         if (tmp_data2 == "182" || tmp_data2 == "183") {
-                            SELECT_NAME.Add(Beid_n.ToString() + "," + Gyou.ToString() + "," + Convert.ToUInt32(tmp_gd[Alias + 3], 16).ToString());
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
+                            SELECT_NAME.Add(Beid_n.ToString() + "," + Gyou.ToString() + "," + Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                             this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 180).ToString() + "," + Para1 + ",0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         } else {
-                            SELECT_NAME.Add(Beid_n.ToString() + "," + Gyou.ToString() + "," + Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString());
+                            SELECT_NAME.Add(Beid_n.ToString() + "," + Gyou.ToString() + "," + Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                             this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 180).ToString() + ",0,0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                         FLAG = true;
                     } else if (cname == "loop") {
                         if (tmp_data2 == "190") {
-                            Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
+                            Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                             this.Com_Info[Beid_n, Gyou].Para = "0," + Para1 + ",0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         } else {
                             this.Com_Info[Beid_n, Gyou].Para = "1,0,0,0,0,0";
-                            Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString());
+                            Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                     } else if (cname == "display") {
-                        Para1 = Convert.ToUInt32(tmp_gd[Alias + 1], 16).ToString();
-                        Para2 = Convert.ToUInt32(tmp_gd[Alias + 2], 16).ToString();
-                        Para3 = Convert.ToUInt32(tmp_gd[Alias + 3], 16).ToString();
-                        Para4 = Convert.ToUInt32(tmp_gd[Alias + 4], 16).ToString();
-                        Para5 = Convert.ToUInt32(tmp_gd[Alias + 5], 16).ToString();
+                        Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
+                        Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
+                        Para3 = Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString();
+                        Para4 = Convert.ToUInt32(tmp_gd[Address + 4], 16).ToString();
+                        Para5 = Convert.ToUInt32(tmp_gd[Address + 5], 16).ToString();
                         this.Com_Info[Beid_n, Gyou].Para = "0," + Para1 + "," + Para2 + "," + Para3 + "," + Para4 + "," + Para5;
-                        Alias = int.Parse(Convert.ToUInt32(tmp_gd[Alias + 6], 16).ToString());
+                        Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 6], 16).ToString());
                     }
                     if (cname != "start") {
                         if (!string.IsNullOrEmpty(this.Com_Info[Beid_n, Gyou].Before_No)) {
@@ -263,7 +263,7 @@ namespace SF17 {
                             if (TMP_ROUTINE_NAME.Count == 0) {
                                 break;
                             } else {
-                                Alias = int.Parse(TMP_ROUTINE_NAME[0]);
+                                Address = int.Parse(TMP_ROUTINE_NAME[0]);
                                 Beid_n += 1;
                                 Beid_s = "0";
                                 X0 = 50;
@@ -273,7 +273,7 @@ namespace SF17 {
                         } else {
                             for (int i = 0; i < SELECT_NAME.Count; i++) {
                                 if (MyFunction.CutData(SELECT_NAME[i], 1, ',') == Beid_n.ToString()) {
-                                    Alias = int.Parse(MyFunction.CutData(SELECT_NAME[i], 3, ','));
+                                    Address = int.Parse(MyFunction.CutData(SELECT_NAME[i], 3, ','));
                                     Beid_s = MyFunction.CutData(SELECT_NAME[i], 2, ',');
                                     SELECT_NAME.RemoveAt(i);
                                     this.Com_Info[Beid_n, int.Parse(Beid_s)].Next_No2 = (Gyou + 1).ToString();
@@ -376,8 +376,8 @@ namespace SF17 {
                                 for (int n = 0; n < Save_List.Count; n++) {
                                     strs[n] = Save_List[n];
                                 }
-                                var fro = new File_Read_Write.File();
-                                fro.File_Save(strs, MyFunction.Base_Folder_Name() + "cache.sf17");
+                                var myfile = new File_Read_Write.File();
+                                myfile.File_Save(strs, MyFunction.Base_Folder_Name() + "cache.sf17");
                                 break;
                             }
                         }
@@ -387,8 +387,8 @@ namespace SF17 {
                         for (int n = 0; n < Save_List.Count; n++) {
                             strs[n] = Save_List[n];
                         }
-                        var fro = new File_Read_Write.File();
-                        fro.File_Save(strs, MyFunction.Base_Folder_Name() + "cache.sf17");
+                        var myfile = new File_Read_Write.File();
+                        myfile.File_Save(strs, MyFunction.Base_Folder_Name() + "cache.sf17");
                     }
                     string tmp02 = ((ToolStripMenuItem) sender).Name;
                     if (tmp02 == "STEP1アイコンで表示ToolStripMenuItem") {

@@ -299,7 +299,7 @@ namespace SF17
                         if (ifcount == 0)
                         {
                             string ifData = "";
-                            int num1 = DashList.Count - 1;
+                            int Last_Dash = DashList.Count - 1;
 
                             if (string_all[i + 1].IndexOf("if,") != -1)
                             {
@@ -344,24 +344,24 @@ namespace SF17
                                 {
                                     if (Com_Info[0, int.Parse(tempData)].Before_No != "" && Com_Info[0, int.Parse(tempData)].Before_No != null)
                                     {
-                                        Com_Info[0, int.Parse(tempData)].Before_No = Com_Info[0, int.Parse(tempData)].Before_No + "," + DashList[num1];
+                                        Com_Info[0, int.Parse(tempData)].Before_No = Com_Info[0, int.Parse(tempData)].Before_No + "," + DashList[Last_Dash];
                                     }
                                     else
                                     {
-                                        Com_Info[0, int.Parse(tempData)].Before_No = DashList[num1];
+                                        Com_Info[0, int.Parse(tempData)].Before_No = DashList[Last_Dash];
                                     }
 
-                                    Com_Info[0, int.Parse(DashList[num1])].Next_No2 = tempData;
+                                    Com_Info[0, int.Parse(DashList[Last_Dash])].Next_No2 = tempData;
                                 }
                             }
                             else
                             {
-                                Com_Info[0, int.Parse(ifData)].Before_No = DashList[num1];
-                                Com_Info[0, int.Parse(DashList[num1])].Next_No2 = ifData;
+                                Com_Info[0, int.Parse(ifData)].Before_No = DashList[Last_Dash];
+                                Com_Info[0, int.Parse(DashList[Last_Dash])].Next_No2 = ifData;
 
                             }
 
-                            DashList.RemoveAt(num1);
+                            DashList.RemoveAt(Last_Dash);
                         }
                         else
                         {

@@ -40,7 +40,7 @@ namespace SF17
         private bool isLineStart2;
         private bool isLineEnd;
 
-        //直線描画中かどうかのフラグ
+        //範囲選択の矩形を描画中かどうかのフラグ
         private bool tankei_isLineStart;
         private bool tankei_isLineEnd;
 
@@ -100,7 +100,7 @@ namespace SF17
         int sY;
         int eY;
 
-        //直線描画
+        //範囲選択の矩形
         int tankei_startX;
         int tankei_startY;
         int tankei_endX;
@@ -513,26 +513,26 @@ namespace SF17
             try
             {
                 //ファイル一覧取得
-                string[] LLL =
+                string[] FileList =
                     (string[])e.Data.GetData(DataFormats.FileDrop);
 
                 //ファイル読み込み
-                if (LLL != null)
+                if (FileList != null)
                 {
-                    if (LLL.Length > 1)
+                    if (FileList.Length > 1)
                     {
                         MessageBox.Show("複数のファイルは開けません。ドロップするファイルは１つにして下さい。",
                                 "エラー");
                         return;
                     }
-                    if (Path.GetExtension(LLL[0]) != ".sf17")
+                    if (Path.GetExtension(FileList[0]) != ".sf17")
                     {
                         MessageBox.Show("指定したファイルを開くことが出来ません。ファイル名を確認して下さい。",
                               "エラー");
                         return;
                     }
-                    Read_File(LLL[0]);
-                    this.Text = Form_Title + LLL[0];
+                    Read_File(FileList[0]);
+                    this.Text = Form_Title + FileList[0];
                     return;
                 }
 

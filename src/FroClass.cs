@@ -581,12 +581,12 @@ namespace SF17
         }
         private string IntToBin(int No, int Keta)
         {
-            string num = Convert.ToString(No, 2);
-            for (int y = num.Length; y < Keta; y++)
+            string bin = Convert.ToString(No, 2);
+            for (int y = bin.Length; y < Keta; y++)
             {
-                num = "0" + num;
+                bin = "0" + bin;
             }
-            return num;
+            return bin;
         }
         private string ByteTo2sin(string No1, string No2, string No3)
         {

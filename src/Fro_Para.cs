@@ -1285,8 +1285,8 @@ namespace SF17
                 }
             }
 
-            MyFunction Object = new MyFunction();
-            int Parameter_Count = Object.Get_Para_Count(Drop_Mode, Command_Kind_Combo.SelectedIndex);
+            MyFunction myFunction = new MyFunction();
+            int Parameter_Count = myFunction.Get_Para_Count(Drop_Mode, Command_Kind_Combo.SelectedIndex);
             Para_Result = Command_Kind_Combo.SelectedIndex + "";
 
             if (Drop_Mode == 3 && Command_Kind_Combo.SelectedIndex == 0)    // フルカラー表示のみ

@@ -83,9 +83,9 @@ namespace SF17
             }
             else if (Name == "Menupicture8")
             {
-                System.Diagnostics.Process data =
+                System.Diagnostics.Process help =
                        System.Diagnostics.Process.Start(Application.StartupPath + "\\HTML\\Navi\\SF-17navi.html");
-                data?.Dispose();
+                help?.Dispose();
             }
         }
         #endregion
