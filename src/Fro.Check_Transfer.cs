@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing.Text;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using File_Read_Write;
 
 namespace SF17
 {

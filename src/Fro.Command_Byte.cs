@@ -1,5 +1,4 @@
 namespace SF17 {
-	using System;
 	using System.Windows.Forms;
 
 	public partial class Fro : Form {

@@ -1,7 +1,4 @@
-using System.Drawing;
 using System.Windows.Forms;
-
-using Bitmap = System.Drawing.Bitmap;
 
 namespace SF17
 {

@@ -1,7 +1,6 @@
 namespace SF17
 {
     using System;
-    using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -285,7 +284,7 @@ namespace SF17
             {
                 return (Icon_Folder + "end.gif");
             }
-            if (!(comName == "loop"))
+            if (comName != "loop")
             {
                 return (Icon_Folder + comName + ".gif");
             }

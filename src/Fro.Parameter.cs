@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.Linq.Expressions;
 using System.Windows.Forms;
 using HidSharp;
 namespace SF17

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using HidSharp;
-using File_Read_Write;
 namespace SF17 {
     public partial class Fro: Form {
         private void GetProgramTimer_Tick(object sender, EventArgs e) {
