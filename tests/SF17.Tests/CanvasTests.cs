@@ -4,7 +4,7 @@ using Xunit;
 
 namespace SF17.Tests
 {
-    /// <summary>Issue 3: the flowchart canvas (arrows, selection, align, delete, copy, undo/redo, routines).</summary>
+    /// <summary>The flowchart canvas (arrows, selection, align, delete, copy, undo/redo, routines).</summary>
     public class CanvasTests
     {
         internal static Fro Open()

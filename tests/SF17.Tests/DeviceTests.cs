@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SF17.Tests
 {
-    /// <summary>Issue 6: transfer to the Wave Clock (stand-in), read it back, run it.</summary>
+    /// <summary>Transfer to the Wave Clock (stand-in), read it back, run it.</summary>
     public class DeviceTests
     {
         [Fact]

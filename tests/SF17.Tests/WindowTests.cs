@@ -10,7 +10,7 @@ using Xunit;
 
 namespace SF17.Tests
 {
-    /// <summary>Issue 7: the windows that Menu and Fro open (Splush, DD, Word, Report, Sound, Setup, TimeAdjust, Chara_Disp, Dataview).</summary>
+    /// <summary>The windows that Menu and Fro open (Splush, DD, Word, Report, Sound, Setup, TimeAdjust, Chara_Disp, Dataview).</summary>
     public class WindowTests
     {
         /// <summary>A file in the program's temp folder (MyFunction.Base_Folder_Name()).</summary>
