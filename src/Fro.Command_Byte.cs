@@ -31,47 +31,47 @@ namespace SF17 {
 		//-----------------------------------
 		private void Dispose_Parameter() {
 			for (var I = 0; I < 8; I++) {
-				var G = Controls.Find("Para_Label" + I, true);
-				if (G.Length != 0)
-					G[0].Dispose();
+				var Ary_Control = Controls.Find("Para_Label" + I, true);
+				if (Ary_Control.Length != 0)
+					Ary_Control[0].Dispose();
 			}
 			for (var I = 0; I < 7; I++) {
-				var G = Controls.Find("Color_Disp" + I, true);
-				if (G.Length != 0)
-					G[0].Dispose();
+				var Ary_Control = Controls.Find("Color_Disp" + I, true);
+				if (Ary_Control.Length != 0)
+					Ary_Control[0].Dispose();
 			}
 			for (var I = 0; I < 4; I++) {
-				var G = Controls.Find("Para_Edit" + I, true);
-				if (G.Length != 0)
-					G[0].Dispose();
-				G = Controls.Find("Para_TrackBar" + I, true);
-				if (G.Length != 0)
-					G[0].Dispose();
+				var Ary_Control = Controls.Find("Para_Edit" + I, true);
+				if (Ary_Control.Length != 0)
+					Ary_Control[0].Dispose();
+				Ary_Control = Controls.Find("Para_TrackBar" + I, true);
+				if (Ary_Control.Length != 0)
+					Ary_Control[0].Dispose();
 			}
-			var A = Controls.Find("Color_Panel", true);
-			if (A.Length != 0)
-				A[0].Dispose();
-			var B = Controls.Find("Color_Combo", true);
-			if (B.Length != 0)
-				B[0].Dispose();
+			var Ary_Color_Panel = Controls.Find("Color_Panel", true);
+			if (Ary_Color_Panel.Length != 0)
+				Ary_Color_Panel[0].Dispose();
+			var Ary_Color_Combo = Controls.Find("Color_Combo", true);
+			if (Ary_Color_Combo.Length != 0)
+				Ary_Color_Combo[0].Dispose();
 			for (var I = 0; I < 4; I++) {
-				var C = Controls.Find("Para_Picture" + I, true);
-				if (C.Length != 0)
-					C[0].Dispose();
+				var Ary_Control = Controls.Find("Para_Picture" + I, true);
+				if (Ary_Control.Length != 0)
+					Ary_Control[0].Dispose();
 			}
 			for (var I = 0; I < 2; I++) {
-				var E = Controls.Find("Para_ClockCombo" + I, true);
-				if (E.Length != 0)
-					E[0].Dispose();
+				var Ary_Control = Controls.Find("Para_ClockCombo" + I, true);
+				if (Ary_Control.Length != 0)
+					Ary_Control[0].Dispose();
 			}
 		}
 		private void Dispose_Combo() {
-			var A = Controls.Find("OK_Button", true);
-			if (A.Length != 0)
-				A[0].Dispose();
-			var B = Controls.Find("Command_Kind_Combo", true);
-			if (B.Length != 0)
-				B[0].Dispose();
+			var Ary_OK_Button = Controls.Find("OK_Button", true);
+			if (Ary_OK_Button.Length != 0)
+				Ary_OK_Button[0].Dispose();
+			var Ary_Kind_Combo = Controls.Find("Command_Kind_Combo", true);
+			if (Ary_Kind_Combo.Length != 0)
+				Ary_Kind_Combo[0].Dispose();
 		}
 	}
 }
