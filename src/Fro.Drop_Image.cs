@@ -671,7 +671,7 @@ namespace SF17
                     {
                         if (((strArray[1] == "0") && (strArray[2] == "0")) && (strArray[3] == "0"))
                         {
-                            controlArray[0].BackColor = Color.FromArgb(0x80, 0x80, 0x80);
+                            controlArray[0].BackColor = Color.FromArgb(128, 128, 128);
                         }
                         else
                         {
@@ -680,7 +680,7 @@ namespace SF17
                     }
                     else if (strArray[0] == "1")
                     {
-                        controlArray[0].BackColor = Color.FromArgb(0x80, 0x80, 0x80);
+                        controlArray[0].BackColor = Color.FromArgb(128, 128, 128);
                     }
                     else
                     {
@@ -864,7 +864,7 @@ namespace SF17
                     {
                         if (((strArray[1] == "0") && (strArray[2] == "0")) && (strArray[3] == "0"))
                         {
-                            controlArray[0].BackColor = Color.FromArgb(0x80, 0x80, 0x80);
+                            controlArray[0].BackColor = Color.FromArgb(128, 128, 128);
                         }
                         else
                         {
@@ -873,7 +873,7 @@ namespace SF17
                     }
                     else if (strArray[0] == "1")
                     {
-                        controlArray[0].BackColor = Color.FromArgb(0x80, 0x80, 0x80);
+                        controlArray[0].BackColor = Color.FromArgb(128, 128, 128);
                     }
                     else
                     {
