@@ -744,7 +744,7 @@ namespace SF17
                             }
                             else if (SendNo == "195")
                             {
-                                Data_List.Add(Get_Byte_Adrress(int.Parse(str[1]), 0).ToString());
+                                Data_List.Add(Get_Byte_Address(int.Parse(str[1]), 0).ToString());
                             }
 
 
@@ -753,7 +753,7 @@ namespace SF17
                                 //次のナンバー
                                 if (!string.IsNullOrEmpty(Com_Info[i, j].Next_No))
                                 {
-                                    int ByteAdr = Get_Byte_Adrress(i, int.Parse(Com_Info[i, j].Next_No));
+                                    int ByteAdr = Get_Byte_Address(i, int.Parse(Com_Info[i, j].Next_No));
                                     Data_List.Add(ByteAdr.ToString());
                                     Jikko_Address_List.Add(ByteAdr.ToString() + "," + Com_Info[i, j].Next_No);
                                 }
@@ -768,7 +768,7 @@ namespace SF17
                             {
                                 if (!string.IsNullOrEmpty(Com_Info[i, j].Next_No2))
                                 {
-                                    int ByteAdr = Get_Byte_Adrress(i, int.Parse(Com_Info[i, j].Next_No2));
+                                    int ByteAdr = Get_Byte_Address(i, int.Parse(Com_Info[i, j].Next_No2));
                                     Data_List.Add(ByteAdr.ToString());
                                     Jikko_Address_List.Add(ByteAdr.ToString() + "," + Com_Info[i, j].Next_No2);
                                 }
@@ -815,27 +815,27 @@ namespace SF17
         }
 
         //全データから変更したいNo番目のバイトアドレスを抜き出す
-        private int Get_Byte_Adrress(int Rou, int No)
+        private int Get_Byte_Address(int Rou, int No)
         {
-            int BytaAddress = 0;
+            int ByteAddress = 0;
             for (int i = 0; i < Max_Routine; i++)
             {
                 for (int j = 0; j < Max_Command_No; j++)
                 {
                     if (i == Rou && j == No)
                     {
-                        return BytaAddress;
+                        return ByteAddress;
                     }
                     else
                     {
                         if (!string.IsNullOrEmpty(Com_Info[i, j].Command_Name))
                         {
-                            BytaAddress = BytaAddress + Get_Command_Byte(Com_Info[i, j].Command_Name, Com_Info[i, j].Para);
+                            ByteAddress = ByteAddress + Get_Command_Byte(Com_Info[i, j].Command_Name, Com_Info[i, j].Para);
                         }
                     }
                 }
             }
-            return BytaAddress;
+            return ByteAddress;
         }
 
         private string Change_2Bit(String data, int No)

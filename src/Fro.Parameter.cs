@@ -922,20 +922,20 @@ namespace SF17
         {
             string No = ((PictureBox)sender).Name.Remove(0, 12);
 
-            Chara_Disp Selecte_Form = new Chara_Disp();
+            Chara_Disp Select_Form = new Chara_Disp();
 
-            Selecte_Form.Left = this.Left + (int)Math.Floor((this.Width - Selecte_Form.Width) / 2.0 + 0.5);
+            Select_Form.Left = this.Left + (int)Math.Floor((this.Width - Select_Form.Width) / 2.0 + 0.5);
 
-            Selecte_Form.Top = this.Top + (int)Math.Floor((this.Height - Selecte_Form.Height) / 2.0 + 0.5);
+            Select_Form.Top = this.Top + (int)Math.Floor((this.Height - Select_Form.Height) / 2.0 + 0.5);
 
-            if (Selecte_Form.ShowDialog() == DialogResult.OK)
+            if (Select_Form.ShowDialog() == DialogResult.OK)
             {
                 ((PictureBox)sender).Image.Dispose();
-                ((PictureBox)sender).Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\" + Selecte_Form.CharaNo_Result + ".jpg");
+                ((PictureBox)sender).Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\" + Select_Form.CharaNo_Result + ".jpg");
 
-                Character_No[int.Parse(No)] = Selecte_Form.CharaNo_Result;
+                Character_No[int.Parse(No)] = Select_Form.CharaNo_Result;
             }
-            Selecte_Form.Dispose();
+            Select_Form.Dispose();
         }
         #endregion
     }

@@ -768,13 +768,13 @@ namespace SF17
             else if (C_No == 11)
             {   // キャラクタ表示の場合
 
-                int[] x_positon = { 4, 44, 84, 124 };
+                int[] x_position = { 4, 44, 84, 124 };
 
                 for (int i = 0; i < 4; i++)
                 {
                     this.Para_Picture[i] = new PictureBox();
                     Para_Picture[i].Size = new Size(30, 30);
-                    Para_Picture[i].Location = new Point(x_positon[i], 95);
+                    Para_Picture[i].Location = new Point(x_position[i], 95);
                     Para_Picture[i].SizeMode = PictureBoxSizeMode.StretchImage;
                     Para_Picture[i].Name = "Para_Picture" + i;
                     Para_Picture[i].Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\121.jpg");
@@ -889,7 +889,7 @@ namespace SF17
         /// <param name="e">イベント引数</param>
         private void Command_Kind_Combo_Changed(object sender, EventArgs e)
         {
-            Dispose_Contorol();         // コントロール破棄
+            Dispose_Control();         // コントロール破棄
 
             Create_Parameter(Drop_Mode, Command_Kind_Combo.SelectedIndex);
         }
@@ -897,7 +897,7 @@ namespace SF17
         /// <summary>
         /// コントロール破棄
         /// </summary>
-        private void Dispose_Contorol()
+        private void Dispose_Control()
         {
             for (int i = 0; i < 8; i++)
             {
@@ -1154,25 +1154,25 @@ namespace SF17
         {
             string No = ((PictureBox)sender).Name.Remove(0, 12);
 
-            Chara_Disp Selecte_Form = new Chara_Disp();
+            Chara_Disp Select_Form = new Chara_Disp();
 
-            Selecte_Form.Left = this.Left + (int)Math.Floor((this.Width - Selecte_Form.Width) / 2.0 + 0.5);
+            Select_Form.Left = this.Left + (int)Math.Floor((this.Width - Select_Form.Width) / 2.0 + 0.5);
 
-            Selecte_Form.Top = this.Top + (int)Math.Floor((this.Height - Selecte_Form.Height) / 2.0 + 0.5);
+            Select_Form.Top = this.Top + (int)Math.Floor((this.Height - Select_Form.Height) / 2.0 + 0.5);
 
-            if (Selecte_Form.ShowDialog() == DialogResult.OK)
+            if (Select_Form.ShowDialog() == DialogResult.OK)
             {
                 Control[] Ary_Control = this.Controls.Find("Para_Picture" + No, true);
 
                 if (Ary_Control.Length != 0)
                 {
                     ((PictureBox)Ary_Control[0]).Image.Dispose();
-                    ((PictureBox)Ary_Control[0]).Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\" + Selecte_Form.CharaNo_Result + ".jpg");
+                    ((PictureBox)Ary_Control[0]).Image = MyFunction.Image_Read(Application.StartupPath + "\\Img\\character\\" + Select_Form.CharaNo_Result + ".jpg");
                 }
 
-                Character_No[int.Parse(No)] = Selecte_Form.CharaNo_Result;
+                Character_No[int.Parse(No)] = Select_Form.CharaNo_Result;
             }
-            Selecte_Form.Dispose();
+            Select_Form.Dispose();
         }
 
         /// <summary>
@@ -1427,7 +1427,7 @@ namespace SF17
         /// <param name="e">イベント引数</param>
         private void Fro_Para_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Dispose_Contorol();         // コントロール破棄
+            Dispose_Control();         // コントロール破棄
         }
     }
 }
