@@ -563,8 +563,8 @@ namespace SF17
                     return;
                 }
 
-                List<string> CommandString = Create_Data_List();
-                if (CommandString.Count == 0)//エラーだったら抜ける
+                List<string> Send_List = Create_Data_List();
+                if (Send_List.Count == 0)//エラーだったら抜ける
                 {
                     return;
                 }
@@ -1274,15 +1274,15 @@ namespace SF17
             Save_List.Clear();
 
 
-            List<string> Control_List1 = Create_Share_List();
-            if (Control_List1.Count == 0)
+            List<string> Share_List = Create_Share_List();
+            if (Share_List.Count == 0)
             {
                 Save_List.Add("NG");
             }
             else
             {
                 Save_List.Add("OK");
-                foreach (string s in Control_List1)
+                foreach (string s in Share_List)
                 {
                     Save_List.Add(s);
                 }

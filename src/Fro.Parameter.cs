@@ -13,13 +13,13 @@ namespace SF17
             {
                 for (int i = 0; i < 4; i++) // 変更可能点が4つ
                 {
-                    string[] CStr = { "Red　（赤）:", "Green（緑）:", "Blue （青）:", "点灯時間：" };
+                    string[] Label_Name = { "Red　（赤）:", "Green（緑）:", "Blue （青）:", "点灯時間：" };
                     this.Para_Label[i] = new Label();           // パラメーターラベルを作成
                     this.Para_Label[i].Name = "Para_Label" + i; // 名前を決定
                     this.Para_Label[i].BackColor = Color.White; // 背景色を決定
                     this.Para_Label[i].Visible = true;          // パネルを表示する
                     this.Para_Label[i].Size = new System.Drawing.Size(60, 12);
-                    this.Para_Label[i].Text = CStr[i];
+                    this.Para_Label[i].Text = Label_Name[i];
                     if (i < 3)
                     {
                         this.Para_Label[i].Location = new System.Drawing.Point(3, 408 + (i * 45));
@@ -215,7 +215,7 @@ namespace SF17
                 { return; }
                 for (int i = 0; i < 2; i++)
                 { // 変更可能点が２つ
-                    string[] CStr = { "明るさ\u3000：", "点灯時間：" };
+                    string[] Label_Name = { "明るさ\u3000：", "点灯時間：" };
                     this.Para_Label[i] = new Label();// パラメーターラベルを作成
                     this.Para_Label[i].Size = new System.Drawing.Size(60, 12);
                     this.Para_Label[i].Location = new System.Drawing.Point(3, 408 + (i * 45));
@@ -223,10 +223,10 @@ namespace SF17
                     this.Para_Label[i].BackColor = Color.White; // 背景色を決定
                     if (i == 0)
                     {
-                        this.Para_Label[i].Text = CStr[i];
+                        this.Para_Label[i].Text = Label_Name[i];
                     } else
                     {
-                        this.Para_Label[i].Text = CStr[i];
+                        this.Para_Label[i].Text = Label_Name[i];
                     }
                     this.Command_Panel.Controls.Add(this.Para_Label[i]);
                     this.Para_Label[i+4] = new Label();               // パラメーターラベルを作成

@@ -12,7 +12,7 @@ namespace SF17 {
             List < string > tmp_dl = new List < string > (this.textBox5.Lines);
             List < string > tmp_gd = new List < string > ();
             bool st_flag = false;
-            int del_count = 0;
+            int Byte_Count = 0;
             foreach (string item in tmp_dl) {
                 string tmpcheck = item.Replace(" ", "");
                 if (st_flag == false) {
@@ -21,19 +21,19 @@ namespace SF17 {
                     }
                 }
                 if (st_flag == true) {
-                    if (del_count > 256) {
+                    if (Byte_Count > 256) {
                         break;
                     }
                     tmp_gd.Add(item);
-                    del_count += 1;
+                    Byte_Count += 1;
                 }
             }
             List < string > SELECT_NAME = new List < string > ();
             List < string > ROUTINE_NAME = new List < string > ();
             List < string > TMP_ROUTINE_NAME = new List < string > ();
             Int32 Address = 0;
-            Int32 Beid_n = 0;
-            string Beid_s = "0";
+            Int32 Rou_No = 0;
+            string Prev_No = "0";
             int Gyou = 0;
             int X0 = 50;
             int Y0 = 10;
@@ -64,18 +64,18 @@ namespace SF17 {
                 bool SELECT_FLAG = false;
                 Int32 cnt = 0;
                 for (int i = 0; i < ROUTINE_NAME.Count; i++) {
-                    if (MyFunction.CutData(ROUTINE_NAME[i], 1, ',') == Beid_n.ToString()) {
+                    if (MyFunction.CutData(ROUTINE_NAME[i], 1, ',') == Rou_No.ToString()) {
                         if (MyFunction.CutData(ROUTINE_NAME[i], 2, ',') == Address.ToString()) {
                             SELECT_FLAG = true;
-                            if (this.Com_Info[Beid_n, int.Parse(Beid_s)].Command_Name == "if" && FLAG == false) {
-                                this.Com_Info[Beid_n, int.Parse(Beid_s)].Next_No2 = cnt.ToString();
+                            if (this.Com_Info[Rou_No, int.Parse(Prev_No)].Command_Name == "if" && FLAG == false) {
+                                this.Com_Info[Rou_No, int.Parse(Prev_No)].Next_No2 = cnt.ToString();
                             } else {
-                                this.Com_Info[Beid_n, int.Parse(Beid_s)].Next_No = cnt.ToString();
+                                this.Com_Info[Rou_No, int.Parse(Prev_No)].Next_No = cnt.ToString();
                             }
-                            if (!string.IsNullOrEmpty(this.Com_Info[Beid_n, cnt].Before_No)) {
-                                this.Com_Info[Beid_n, cnt].Before_No = this.Com_Info[Beid_n, cnt].Before_No + ",";
+                            if (!string.IsNullOrEmpty(this.Com_Info[Rou_No, cnt].Before_No)) {
+                                this.Com_Info[Rou_No, cnt].Before_No = this.Com_Info[Rou_No, cnt].Before_No + ",";
                             }
-                            this.Com_Info[Beid_n, cnt].Before_No = this.Com_Info[Beid_n, cnt].Before_No + Beid_s;
+                            this.Com_Info[Rou_No, cnt].Before_No = this.Com_Info[Rou_No, cnt].Before_No + Prev_No;
                             break;
                         }
                         cnt += 1;
@@ -88,9 +88,9 @@ namespace SF17 {
                             break;
                         } else {
                             Address = int.Parse(TMP_ROUTINE_NAME[0]);
-                            Beid_n += 1;
+                            Rou_No += 1;
                             Gyou = 0;
-                            Beid_s = "0";
+                            Prev_No = "0";
                             X0 = 50;
                             Y0 = 10;
                             LOOP_TRUE = true;
@@ -98,53 +98,53 @@ namespace SF17 {
                         }
                     } else {
                         for (int i = 0; i < SELECT_NAME.Count; i++) {
-                            if (MyFunction.CutData(SELECT_NAME[i], 1, ',') == Beid_n.ToString()) {
+                            if (MyFunction.CutData(SELECT_NAME[i], 1, ',') == Rou_No.ToString()) {
                                 Address = int.Parse(MyFunction.CutData(SELECT_NAME[i], 3, ','));
-                                Beid_s = MyFunction.CutData(SELECT_NAME[i], 2, ',');
+                                Prev_No = MyFunction.CutData(SELECT_NAME[i], 2, ',');
                                 FLAG = false;
                                 LOOP_TRUE = true;
-                                this.Com_Info[Beid_n, int.Parse(Beid_s)].Next_No2 = Gyou.ToString();
+                                this.Com_Info[Rou_No, int.Parse(Prev_No)].Next_No2 = Gyou.ToString();
                                 SELECT_NAME.RemoveAt(i);
-                                X0 = (this.Com_Info[Beid_n, int.Parse(Beid_s)].x + 150);
-                                Y0 = (this.Com_Info[Beid_n, int.Parse(Beid_s)].y + 80);
+                                X0 = (this.Com_Info[Rou_No, int.Parse(Prev_No)].x + 150);
+                                Y0 = (this.Com_Info[Rou_No, int.Parse(Prev_No)].y + 80);
                                 break;
                             }
                         }
                     }
                 }
                 if (LOOP_TRUE == false) {
-                    ROUTINE_NAME.Add(Beid_n.ToString() + "," + Address.ToString());
-                    this.Com_Info[Beid_n, Gyou].No = Gyou;
-                    this.Com_Info[Beid_n, Gyou].Command_Name = cname;
+                    ROUTINE_NAME.Add(Rou_No.ToString() + "," + Address.ToString());
+                    this.Com_Info[Rou_No, Gyou].No = Gyou;
+                    this.Com_Info[Rou_No, Gyou].Command_Name = cname;
                     if (cname == "routine") {
                         string tn = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                         bool rd = false;
                         for (int i = 0; i < TMP_ROUTINE_NAME.Count; i++) {
                             if (TMP_ROUTINE_NAME[i] == tn) {
                                 rd = true;
-                                this.Com_Info[Beid_n, Gyou].Para = "0," + (i + 1).ToString() + ",0,0,0,0";
+                                this.Com_Info[Rou_No, Gyou].Para = "0," + (i + 1).ToString() + ",0,0,0,0";
                                 break;
                             }
                         }
                         if (rd == false) {
-                            this.Com_Info[Beid_n, Gyou].Para = "0," + (TMP_ROUTINE_NAME.Count + 1).ToString() + ",0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = "0," + (TMP_ROUTINE_NAME.Count + 1).ToString() + ",0,0,0,0";
                             TMP_ROUTINE_NAME.Add(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                         Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                     } else if (cname == "start") {
-                        this.Com_Info[Beid_n, Gyou].Para = "0,0,0,0,0,0";
+                        this.Com_Info[Rou_No, Gyou].Para = "0,0,0,0,0,0";
                         Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                     } else if (cname == "end") {
-                        this.Com_Info[Beid_n, Gyou].Para = "0,0,0,0,0,0";
+                        this.Com_Info[Rou_No, Gyou].Para = "0,0,0,0,0,0";
                     } else if (cname == "timer") {
                         if (tmp_data2 == "163" || tmp_data2 == "164") {
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                             Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
-                            this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 160).ToString() + "," + Para1 + "," + Para2 + ",0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 160).ToString() + "," + Para1 + "," + Para2 + ",0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
                         } else {
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
-                            this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 160).ToString() + "," + Para1 + ",0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 160).ToString() + "," + Para1 + ",0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         }
                     } else if (cname == "full_time") {
@@ -163,7 +163,7 @@ namespace SF17 {
                             ms3 = hd.Substring(13, 6);
                             ms4 = hd.Substring(19, 5);
                             ms5 = int.Parse(Convert.ToUInt32(ms4, 2).ToString());
-                            this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 130).ToString() + "," + this.BinTovalue(ms1).ToString() + "," + this.BinTovalue(ms2).ToString() + "," + this.BinTovalue(ms3).ToString() + "," + ms5.ToString() + ",0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 130).ToString() + "," + this.BinTovalue(ms1).ToString() + "," + this.BinTovalue(ms2).ToString() + "," + this.BinTovalue(ms3).ToString() + "," + ms5.ToString() + ",0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 4], 16).ToString());
                         } else {
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
@@ -175,64 +175,64 @@ namespace SF17 {
                             ms3 = hd.Substring(13, 6);
                             ms4 = hd.Substring(19, 7);
                             ms5 = int.Parse(Convert.ToUInt32(ms4, 2).ToString());
-                            this.Com_Info[Beid_n, Gyou].Para = "0," + this.BinTovalue(ms1).ToString() + "," + this.BinTovalue(ms2).ToString() + "," + this.BinTovalue(ms3).ToString() + "," + ms5.ToString() + ",0";
+                            this.Com_Info[Rou_No, Gyou].Para = "0," + this.BinTovalue(ms1).ToString() + "," + this.BinTovalue(ms2).ToString() + "," + this.BinTovalue(ms3).ToString() + "," + ms5.ToString() + ",0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 4], 16).ToString());
                         }
                     } else if (cname == "full_conti") {
                         if (tmp_data2 == "135") {
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
-                            this.Com_Info[Beid_n, Gyou].Para = "0," + Para1 + ",0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = "0," + Para1 + ",0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         } else {
-                            this.Com_Info[Beid_n, Gyou].Para = "1,0,0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = "1,0,0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                     } else if (cname == "light_led") {
                         if (tmp_data2 == "140") {
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                             Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
-                            this.Com_Info[Beid_n, Gyou].Para = "0," + Para1 + "," + Para2 + ",0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = "0," + Para1 + "," + Para2 + ",0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
                         } else {
-                            this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 140).ToString() + ",0,0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 140).ToString() + ",0,0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                     } else if (cname == "sound") {
-                        this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 150).ToString() + ",0,0,0,0,0";
+                        this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 150).ToString() + ",0,0,0,0,0";
                         Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                     } else if (cname == "wait") {
                         if (tmp_data2 == "172" || tmp_data2 == "173") {
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
-                            this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 170).ToString() + "," + Para1 + ",0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 170).ToString() + "," + Para1 + ",0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         } else if (tmp_data2 == "175") {
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
                             Para2 = Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString();
-                            this.Com_Info[Beid_n, Gyou].Para = "5," + Para1 + "," + Para2 + ",0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = "5," + Para1 + "," + Para2 + ",0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
                         } else {
-                            this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 170).ToString() + ",0,0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 170).ToString() + ",0,0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                     } else if (cname == "if") {
                         if (tmp_data2 == "182" || tmp_data2 == "183") {
-                            SELECT_NAME.Add(Beid_n.ToString() + "," + Gyou.ToString() + "," + Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
+                            SELECT_NAME.Add(Rou_No.ToString() + "," + Gyou.ToString() + "," + Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString());
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
-                            this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 180).ToString() + "," + Para1 + ",0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 180).ToString() + "," + Para1 + ",0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         } else {
-                            SELECT_NAME.Add(Beid_n.ToString() + "," + Gyou.ToString() + "," + Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
-                            this.Com_Info[Beid_n, Gyou].Para = (int.Parse(tmp_data2) - 180).ToString() + ",0,0,0,0,0";
+                            SELECT_NAME.Add(Rou_No.ToString() + "," + Gyou.ToString() + "," + Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
+                            this.Com_Info[Rou_No, Gyou].Para = (int.Parse(tmp_data2) - 180).ToString() + ",0,0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                         FLAG = true;
                     } else if (cname == "loop") {
                         if (tmp_data2 == "190") {
                             Para1 = Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString();
-                            this.Com_Info[Beid_n, Gyou].Para = "0," + Para1 + ",0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = "0," + Para1 + ",0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 2], 16).ToString());
                         } else {
-                            this.Com_Info[Beid_n, Gyou].Para = "1,0,0,0,0,0";
+                            this.Com_Info[Rou_No, Gyou].Para = "1,0,0,0,0,0";
                             Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 1], 16).ToString());
                         }
                     } else if (cname == "display") {
@@ -241,50 +241,50 @@ namespace SF17 {
                         Para3 = Convert.ToUInt32(tmp_gd[Address + 3], 16).ToString();
                         Para4 = Convert.ToUInt32(tmp_gd[Address + 4], 16).ToString();
                         Para5 = Convert.ToUInt32(tmp_gd[Address + 5], 16).ToString();
-                        this.Com_Info[Beid_n, Gyou].Para = "0," + Para1 + "," + Para2 + "," + Para3 + "," + Para4 + "," + Para5;
+                        this.Com_Info[Rou_No, Gyou].Para = "0," + Para1 + "," + Para2 + "," + Para3 + "," + Para4 + "," + Para5;
                         Address = int.Parse(Convert.ToUInt32(tmp_gd[Address + 6], 16).ToString());
                     }
                     if (cname != "start") {
-                        if (!string.IsNullOrEmpty(this.Com_Info[Beid_n, Gyou].Before_No)) {
-                            this.Com_Info[Beid_n, Gyou].Before_No += ",";
+                        if (!string.IsNullOrEmpty(this.Com_Info[Rou_No, Gyou].Before_No)) {
+                            this.Com_Info[Rou_No, Gyou].Before_No += ",";
                         }
-                        this.Com_Info[Beid_n, Gyou].Before_No += Beid_s;
+                        this.Com_Info[Rou_No, Gyou].Before_No += Prev_No;
                     }
-                    Beid_s = Gyou.ToString();
+                    Prev_No = Gyou.ToString();
                     if (cname != "end") {
-                        this.Com_Info[Beid_n, Gyou].Next_No = (Gyou + 1).ToString();
+                        this.Com_Info[Rou_No, Gyou].Next_No = (Gyou + 1).ToString();
                     }
-                    this.Com_Info[Beid_n, Gyou].x = X0;
-                    this.Com_Info[Beid_n, Gyou].y = Y0;
-                    Y0 = (this.Com_Info[Beid_n, Gyou].y + 80);
+                    this.Com_Info[Rou_No, Gyou].x = X0;
+                    this.Com_Info[Rou_No, Gyou].y = Y0;
+                    Y0 = (this.Com_Info[Rou_No, Gyou].y + 80);
                     if (cname == "end") {
                         if (SELECT_NAME.Count == 0) {
                             if (TMP_ROUTINE_NAME.Count == 0) {
                                 break;
                             } else {
                                 Address = int.Parse(TMP_ROUTINE_NAME[0]);
-                                Beid_n += 1;
-                                Beid_s = "0";
+                                Rou_No += 1;
+                                Prev_No = "0";
                                 X0 = 50;
                                 Y0 = 10;
                                 TMP_ROUTINE_NAME.RemoveAt(0);
                             }
                         } else {
                             for (int i = 0; i < SELECT_NAME.Count; i++) {
-                                if (MyFunction.CutData(SELECT_NAME[i], 1, ',') == Beid_n.ToString()) {
+                                if (MyFunction.CutData(SELECT_NAME[i], 1, ',') == Rou_No.ToString()) {
                                     Address = int.Parse(MyFunction.CutData(SELECT_NAME[i], 3, ','));
-                                    Beid_s = MyFunction.CutData(SELECT_NAME[i], 2, ',');
+                                    Prev_No = MyFunction.CutData(SELECT_NAME[i], 2, ',');
                                     SELECT_NAME.RemoveAt(i);
-                                    this.Com_Info[Beid_n, int.Parse(Beid_s)].Next_No2 = (Gyou + 1).ToString();
+                                    this.Com_Info[Rou_No, int.Parse(Prev_No)].Next_No2 = (Gyou + 1).ToString();
                                     FLAG = false;
-                                    X0 = (this.Com_Info[Beid_n, int.Parse(Beid_s)].x + 150);
-                                    Y0 = (this.Com_Info[Beid_n, int.Parse(Beid_s)].y + 80);
+                                    X0 = (this.Com_Info[Rou_No, int.Parse(Prev_No)].x + 150);
+                                    Y0 = (this.Com_Info[Rou_No, int.Parse(Prev_No)].y + 80);
                                     break;
                                 }
                             }
                         }
                     }
-                    Gyou = this.Get_Image_No(Beid_n);
+                    Gyou = this.Get_Image_No(Rou_No);
                 }
             }
             } catch {
@@ -418,38 +418,38 @@ namespace SF17 {
             }
         }
         private bool step1okng(string item) {
-            string[] as01 = item.Split(new Char[] {
+            string[] Com_Array = item.Split(new Char[] {
                 ','
             });
-            if (as01[0] == "2") {
+            if (Com_Array[0] == "2") {
                 return true;
-            } else if (as01[0] == "3") {
+            } else if (Com_Array[0] == "3") {
                 return false;
-            } else if (as01[0] == "4") {
-                if (as01[1] != "0") {
+            } else if (Com_Array[0] == "4") {
+                if (Com_Array[1] != "0") {
                     return false;
                 } else {
                     return true;
                 }
-            } else if (as01[0] == "5") {
-                if (as01[1] == "0" || as01[1] == "1" || as01[1] == "2" || as01[1] == "3") {
+            } else if (Com_Array[0] == "5") {
+                if (Com_Array[1] == "0" || Com_Array[1] == "1" || Com_Array[1] == "2" || Com_Array[1] == "3") {
                     return true;
                 } else {
                     return false;
                 }
-            } else if (as01[0] == "6") {
-                if (as01[1] == "0") {
+            } else if (Com_Array[0] == "6") {
+                if (Com_Array[1] == "0") {
                     return true;
                 } else {
                     return false;
                 }
-            } else if (as01[0] == "7") {
+            } else if (Com_Array[0] == "7") {
                 return true;
-            } else if (as01[0] == "8") {
+            } else if (Com_Array[0] == "8") {
                 return false;
-            } else if (as01[0] == "9") {
+            } else if (Com_Array[0] == "9") {
                 return true;
-            } else if (as01[0] == "10") {
+            } else if (Com_Array[0] == "10") {
                 return false;
             } else {
                 return true;

@@ -200,31 +200,31 @@ namespace SF17
                 }
             }
 
-            int ny = 50;
+            int nx = 50;
             int com_no = 0;
             for (int i = 0; i < string_all.Count; i++)
             {
                 if (string_all[i] == "else")
                 {
-                    ny += 150;
+                    nx += 150;
                 }
                 else if (string_all[i] == "endif")
                 {
-                    ny -= 150;
+                    nx -= 150;
                 }
                 else
                 {
                     if (string_all[i].IndexOf("if,") != -1)
                     {
-                        string[] Ifit_No = string_all[i].Split(',');
-                        com_no = int.Parse(Ifit_No[1]);
+                        string[] If_No = string_all[i].Split(',');
+                        com_no = int.Parse(If_No[1]);
                     }
                     else
                     {
                         com_no = int.Parse(string_all[i]);
                     }
 
-                    Com_Info[0, com_no].x = ny;
+                    Com_Info[0, com_no].x = nx;
                 }
             }
 
@@ -253,9 +253,9 @@ namespace SF17
                 {
                     if (string_all[i].IndexOf("if,") != -1)
                     {
-                        string[] Ifit_No = string_all[i].Split(',');
-                        DashList.Add(Ifit_No[1]);
-                        com_no = int.Parse(Ifit_No[1]);
+                        string[] If_No = string_all[i].Split(',');
+                        DashList.Add(If_No[1]);
+                        com_no = int.Parse(If_No[1]);
                     }
                     else
                     {
@@ -546,7 +546,7 @@ namespace SF17
         {
             string Data = "";
             string Un_Data = "";
-            List<string> Befor_No = new List<string>();
+            List<string> Link_No = new List<string>();
 
             for (int i = 0; i < Click_No.Count; i++)
             {
@@ -565,32 +565,32 @@ namespace SF17
                     string[] Tep_Before_No = Com_Info[Access_Routine, int.Parse(Click_No[i])].Before_No.Split(',');
                     foreach (string a in Tep_Before_No)
                     {
-                        Befor_No.Add(a);
+                        Link_No.Add(a);
                     }
                 }
 
                 if (Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No != "" && Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No != null)
                 {
-                    Befor_No.Add(Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No);
+                    Link_No.Add(Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No);
                 }
 
                 if (Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No2 != "" && Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No2 != null)
                 {
-                    Befor_No.Add(Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No2);
+                    Link_No.Add(Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No2);
                 }
             }
 
-            for (int i = 0; i < Befor_No.Count; i++)
+            for (int i = 0; i < Link_No.Count; i++)
             {
                 for (int j = 0; j < Click_No.Count; j++)
                 {
-                    if (Befor_No[i] == Click_No[j])
+                    if (Link_No[i] == Click_No[j])
                     {
                         break;
                     }
                     if (j == Click_No.Count - 1)
                     {
-                        Data = Com_Info[Access_Routine, int.Parse(Befor_No[i])].No.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Command_Name + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].x.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].y.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Before_No + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Next_No + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Next_No2 + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Para;
+                        Data = Com_Info[Access_Routine, int.Parse(Link_No[i])].No.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Command_Name + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].x.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].y.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Before_No + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Next_No + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Next_No2 + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Para;
                         Un_Data = Un_Data + "/" + Data;
                     }
                 }
@@ -670,7 +670,7 @@ namespace SF17
         {
             string Data = "";
             string Un_Data = "";
-            List<string> Befor_No = new List<string>();
+            List<string> Link_No = new List<string>();
 
             for (int i = 0; i < Click_No.Count; i++)
             {
@@ -689,32 +689,32 @@ namespace SF17
                     string[] Tep_Before_No = Com_Info[Access_Routine, int.Parse(Click_No[i])].Before_No.Split(',');
                     foreach (string a in Tep_Before_No)
                     {
-                        Befor_No.Add(a);
+                        Link_No.Add(a);
                     }
                 }
 
                 if (Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No != "" && Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No != null)
                 {
-                    Befor_No.Add(Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No);
+                    Link_No.Add(Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No);
                 }
 
                 if (Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No2 != "" && Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No2 != null)
                 {
-                    Befor_No.Add(Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No2);
+                    Link_No.Add(Com_Info[Access_Routine, int.Parse(Click_No[i])].Next_No2);
                 }
             }
 
-            for (int i = 0; i < Befor_No.Count; i++)
+            for (int i = 0; i < Link_No.Count; i++)
             {
                 for (int j = 0; j < Click_No.Count; j++)
                 {
-                    if (Befor_No[i] == Click_No[j])
+                    if (Link_No[i] == Click_No[j])
                     {
                         break;
                     }
                     if (j == Click_No.Count - 1)
                     {
-                        Data = Com_Info[Access_Routine, int.Parse(Befor_No[i])].No.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Command_Name + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].x.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].y.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Before_No + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Next_No + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Next_No2 + "-" + Com_Info[Access_Routine, int.Parse(Befor_No[i])].Para;
+                        Data = Com_Info[Access_Routine, int.Parse(Link_No[i])].No.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Command_Name + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].x.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].y.ToString() + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Before_No + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Next_No + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Next_No2 + "-" + Com_Info[Access_Routine, int.Parse(Link_No[i])].Para;
                         Un_Data = Un_Data + "/" + Data;
                     }
 

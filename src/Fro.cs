@@ -243,15 +243,15 @@ namespace SF17
                 textBox3.Text = "";
             }
 
-            string wak = System.BitConverter.ToString(data).Replace("-", "");
+            string Hex_Data = System.BitConverter.ToString(data).Replace("-", "");
             if (Jikko_Flag)
             {
-                if (wak.Substring(2, 2) == "11")
+                if (Hex_Data.Substring(2, 2) == "11")
                 {
-                    wak = wak.Remove(2, 2);
-                    Draw_Com_Line_Jikko(Convert.ToInt32(wak, 16).ToString());
+                    Hex_Data = Hex_Data.Remove(2, 2);
+                    Draw_Com_Line_Jikko(Convert.ToInt32(Hex_Data, 16).ToString());
                 }
-                if (wak == "00FFFF")
+                if (Hex_Data == "00FFFF")
                 {
                     プログラム転送ToolStripMenuItem.Enabled = true;
                     プログラム実行ToolStripMenuItem.Enabled = true;
@@ -268,15 +268,15 @@ namespace SF17
             {
                 if(GetProgram_Flag)
                 {
-                    wak = wak.Remove(0, 4);
-                    textBox5.AppendText(wak + "\r\n");
+                    Hex_Data = Hex_Data.Remove(0, 4);
+                    textBox5.AppendText(Hex_Data + "\r\n");
                 }
                 else
                 {
-                    wak = wak.Remove(0, 2);
-                    wak = wak.Substring(2, 2) + wak.Substring(0, 2);
+                    Hex_Data = Hex_Data.Remove(0, 2);
+                    Hex_Data = Hex_Data.Substring(2, 2) + Hex_Data.Substring(0, 2);
                     
-                    textBox3.AppendText(wak + "\r\n");
+                    textBox3.AppendText(Hex_Data + "\r\n");
                 }
                 
             }
@@ -594,11 +594,11 @@ namespace SF17
 
                 //ピクチャーボックスをユーザーコントロールに貼り付け
                 //まずPicuctureBoxの名前でコントロールを探す
-                Control[] ccc = this.Controls.Find("DropPanel", true);
+                Control[] Ary_DropPanel = this.Controls.Find("DropPanel", true);
                 //コントロールが見つかったら貼り付け
-                if (ccc.Length != 0)
+                if (Ary_DropPanel.Length != 0)
                 {
-                    ccc[0].Controls.Add(Drop_Image[Access_Image_No]);
+                    Ary_DropPanel[0].Controls.Add(Drop_Image[Access_Image_No]);
                 }
 
                 //////////////////////////パラメーター設定フォーム表示/////////////////////////////
@@ -635,30 +635,30 @@ namespace SF17
                 //背景色反映させるため
                 if (Drag_No == "2" || Drag_No == "3")
                 {
-                    Control[] wakk = this.Controls.Find("Drop_Image" + Access_Image_No.ToString(), true);
-                    if (wakk.Length != 0)
+                    Control[] controlArray = this.Controls.Find("Drop_Image" + Access_Image_No.ToString(), true);
+                    if (controlArray.Length != 0)
                     {
                         string[] kari = Com_Info[Access_Routine, Access_Image_No].Para.Split(',');
                         if (Drag_No == "2")
                         {
                             if (kari[1] == "0" && kari[2] == "0" && kari[3] == "0")
                             {
-                                wakk[0].BackColor = Color.FromArgb(128, 128, 128);
+                                controlArray[0].BackColor = Color.FromArgb(128, 128, 128);
                             }
                             else
                             {
-                                wakk[0].BackColor = Color.FromArgb(int.Parse(kari[1]), int.Parse(kari[2]), int.Parse(kari[3]));
+                                controlArray[0].BackColor = Color.FromArgb(int.Parse(kari[1]), int.Parse(kari[2]), int.Parse(kari[3]));
                             }
                         }
                         else
                         {
                             if (kari[0] == "1")
                             {
-                                wakk[0].BackColor = Color.FromArgb(128, 128, 128);
+                                controlArray[0].BackColor = Color.FromArgb(128, 128, 128);
                             }
                             else
                             {
-                                wakk[0].BackColor = MyFunction.Get_ColorName(kari[1]);
+                                controlArray[0].BackColor = MyFunction.Get_ColorName(kari[1]);
                             }
                         }
                     }
@@ -775,11 +775,11 @@ namespace SF17
 
                 //ピクチャーボックスをユーザーコントロールに貼り付け
                 //まずPicuctureBoxの名前でコントロールを探す
-                Control[] ccc = this.Controls.Find("DropPanel", true);
+                Control[] Ary_DropPanel = this.Controls.Find("DropPanel", true);
                 //コントロールが見つかったら貼り付け
-                if (ccc.Length != 0)
+                if (Ary_DropPanel.Length != 0)
                 {
-                    ccc[0].Controls.Add(Drop_Image[ai]);
+                    Ary_DropPanel[0].Controls.Add(Drop_Image[ai]);
                 }
             }
         }

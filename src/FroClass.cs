@@ -336,46 +336,46 @@ namespace SF17
                 {
                     Change_Routine(i);
                     int right_no = 0;
-                    for (int x = 0; x < Max_Command_No; x++)
+                    for (int j = 0; j < Max_Command_No; j++)
                     {
-                        if (Com_Info[i, x].x > 0)
+                        if (Com_Info[i, j].x > 0)
                         {
-                            if (right_no < Com_Info[i, x].x)
+                            if (right_no < Com_Info[i, j].x)
                             {
-                                right_no = Com_Info[i, x].x;
+                                right_no = Com_Info[i, j].x;
                             }
                         }
                     }
                     int left_no = right_no;
-                    for (int x = 0; x < Max_Command_No; x++)
+                    for (int j = 0; j < Max_Command_No; j++)
                     {
-                        if (Com_Info[i, x].x > 0)
+                        if (Com_Info[i, j].x > 0)
                         {
-                            if (left_no > Com_Info[i, x].x)
+                            if (left_no > Com_Info[i, j].x)
                             {
-                                left_no = Com_Info[i, x].x;
+                                left_no = Com_Info[i, j].x;
                             }
                         }
                     }
                     int down_no = 0;
-                    for (int y = 0; y < Max_Command_No; y++)
+                    for (int j = 0; j < Max_Command_No; j++)
                     {
-                        if (Com_Info[i, y].y > 0)
+                        if (Com_Info[i, j].y > 0)
                         {
-                            if (down_no < Com_Info[i, y].y)
+                            if (down_no < Com_Info[i, j].y)
                             {
-                                down_no = Com_Info[i, y].y;
+                                down_no = Com_Info[i, j].y;
                             }
                         }
                     }
                     int up_no = down_no;
-                    for (int y = 0; y < Max_Command_No; y++)
+                    for (int j = 0; j < Max_Command_No; j++)
                     {
-                        if (Com_Info[i, y].y > 0)
+                        if (Com_Info[i, j].y > 0)
                         {
-                            if (up_no > Com_Info[i, y].y)
+                            if (up_no > Com_Info[i, j].y)
                             {
-                                up_no = Com_Info[i, y].y;
+                                up_no = Com_Info[i, j].y;
                             }
                         }
                     }

@@ -24,9 +24,9 @@ namespace SF17
         #region 各項目をクリック時設定フォームを開く
         private void Menupicture1_Click(object sender, EventArgs e)
         {
-            string Name = (sender as PictureBox).Name;
+            string Picture_Name = (sender as PictureBox).Name;
 
-            if (Name == "Menupicture1")
+            if (Picture_Name == "Menupicture1")
             {
                 this.Visible = false;
                 DD DD_Form = new DD();
@@ -36,7 +36,7 @@ namespace SF17
                 DD_Form.ShowDialog();
                 DD_Form.Dispose();
             }
-            else if (Name == "Menupicture2")
+            else if (Picture_Name == "Menupicture2")
             {
                 this.Visible = false;
                 Fro FSW_Form = new Fro();
@@ -46,7 +46,7 @@ namespace SF17
                 FSW_Form.ShowDialog();
                 FSW_Form.Dispose();
             }
-            else if (Name == "Menupicture3")
+            else if (Picture_Name == "Menupicture3")
             {
                 this.Visible = false;
                 Word Word_Form = new Word();
@@ -56,7 +56,7 @@ namespace SF17
                 Word_Form.ShowDialog();
                 Word_Form.Dispose();
             }
-            else if (Name == "Menupicture4")
+            else if (Picture_Name == "Menupicture4")
             {
                 this.Visible = false;
                 Sound Sound_Form = new Sound();
@@ -64,7 +64,7 @@ namespace SF17
                 Sound_Form.ShowDialog();
                 Sound_Form.Dispose();
             }
-            else if (Name == "Menupicture6")
+            else if (Picture_Name == "Menupicture6")
             {
                 this.Visible = false;
                 Setup Setup_Form = new Setup();
@@ -72,7 +72,7 @@ namespace SF17
                 Setup_Form.ShowDialog();
                 Setup_Form.Dispose();
             }
-            else if (Name == "Menupicture7")
+            else if (Picture_Name == "Menupicture7")
             {
                 this.Visible = false;
                 TimeAdjust TimeAdj_Form = new TimeAdjust();
@@ -80,7 +80,7 @@ namespace SF17
                 TimeAdj_Form.ShowDialog();
                 TimeAdj_Form.Dispose();
             }
-            else if (Name == "Menupicture8")
+            else if (Picture_Name == "Menupicture8")
             {
                 System.Diagnostics.Process help =
                        System.Diagnostics.Process.Start(Application.StartupPath + "\\HTML\\Navi\\SF-17navi.html");
