@@ -184,10 +184,8 @@ namespace SF17
                             for (int i = search - 1; i >= 0; i--)
                             {
 
-                                var Data3 = DataStr.Split('-');
-
-                                var temp_str = Data3[i];
-                                if (Data3[i].IndexOf("endif,") > -1)
+                                var temp_str = Data2[i];
+                                if (Data2[i].IndexOf("endif,") > -1)
                                 {
                                     if (int.Parse(Nos[2]) - MinusCount == flow_int)
                                     {//if文の１つ上の行でendifが見つかればループから抜ける

@@ -163,8 +163,7 @@ namespace SF17
                 this.Color_Panel.Size = new System.Drawing.Size(30, 30);
                 this.Color_Panel.Location = new System.Drawing.Point(119, 535);
                 this.Color_Panel.Name = "Color_Panel";
-                Color Set_Value = Color.FromArgb(int.Parse(Para[1]), int.Parse(Para[2]), int.Parse(Para[3]));
-                this.Color_Panel.BackColor = Set_Value;
+                this.Color_Panel.BackColor = Color.FromArgb(int.Parse(Para[1]), int.Parse(Para[2]), int.Parse(Para[3]));
                 this.Command_Panel.Controls.Add(this.Color_Panel);
             }
             else if (Com_Info[Access_Routine, No].Command_Name == "full_conti") // 全体連続
@@ -602,7 +601,7 @@ namespace SF17
                 }
                 else
                 {
-                    this.Para_TrackBar[0].Maximum = 4;             // 移動幅の最大値を決定
+                    this.Para_TrackBar[0].Maximum = Max_Routine - 1;             // 移動幅の最大値を決定
                     this.Para_TrackBar[0].Minimum = 1;               // 移動幅の最小値を決定
                     this.Para_TrackBar[0].TickFrequency = 1;           // 目盛りの表示間隔を決定
                 }

@@ -39,7 +39,6 @@ namespace SF17 {
             int Y0 = 10;
             int f = 0;
             bool FLAG = true;
-            string tmp_data;
             string tmp_data2;
             string Para1 = "";
             string Para2 = "";
@@ -54,8 +53,7 @@ namespace SF17 {
                     return;
                 }
                 f += 1;
-                tmp_data = tmp_gd[Address];
-                tmp_data2 = Convert.ToUInt32(tmp_data, 16).ToString();
+                tmp_data2 = Convert.ToUInt32(tmp_gd[Address], 16).ToString();
                 if (tmp_data2 == "250") {
                     break;
                 } else {
@@ -389,8 +387,7 @@ namespace SF17 {
                         var myfile = new File_Read_Write.File();
                         myfile.File_Save(strs, MyFunction.Base_Folder_Name() + "cache.sf17");
                     }
-                    string tmp02 = ((ToolStripMenuItem) sender).Name;
-                    if (tmp02 == "STEP1アイコンで表示ToolStripMenuItem") {
+                    if (((ToolStripMenuItem) sender).Name == "STEP1アイコンで表示ToolStripMenuItem") {
                         tmp01 = Create_Share_List();
                         foreach(string item in tmp01) {
                             if (item.IndexOf("START") != -1 || item.IndexOf("END") != -1) {} else if (!step1okng(item)) {

@@ -472,7 +472,7 @@ namespace SF17
             if (e.Button == MouseButtons.Left)
             {
                 PictureBox pic = (PictureBox)sender;
-                Bitmap bmp = (Bitmap)((PictureBox)sender).Image;
+                Bitmap bmp = (Bitmap)pic.Image;
                 DataObject data = new DataObject(DataFormats.Bitmap, bmp);
 
                 pic.DoDragDrop(data, DragDropEffects.All);

@@ -1280,7 +1280,7 @@ namespace SF17
 
                     if (Ary_Control1.Length != 0)
                     {
-                        MyConst.SubTitle[((TrackBar)Ary_Control[0]).Value - 1] = ((TextBox)Ary_Control1[0]).Text;
+                        MyConst.SubTitle[((TrackBar)Ary_Control[0]).Value - 1] = Ary_Control1[0].Text;
                     }
                 }
             }
@@ -1356,27 +1356,27 @@ namespace SF17
 
             if (Ary_Control.Length != 0)
             {
-                if (((Panel)Ary_Control[0]).BackColor == Color.Red)        // "赤色"
+                if (Ary_Control[0].BackColor == Color.Red)        // "赤色"
                 {
                     return "0";
                 }
-                else if (((Panel)Ary_Control[0]).BackColor == Color.Lime)  // "緑色"
+                else if (Ary_Control[0].BackColor == Color.Lime)  // "緑色"
                 {
                     return "1";
                 }
-                else if (((Panel)Ary_Control[0]).BackColor == Color.Blue)  // "青色"
+                else if (Ary_Control[0].BackColor == Color.Blue)  // "青色"
                 {
                     return "2";
                 }
-                else if (((Panel)Ary_Control[0]).BackColor == Color.Yellow)// "黄色"
+                else if (Ary_Control[0].BackColor == Color.Yellow)// "黄色"
                 {
                     return "3";
                 }
-                else if (((Panel)Ary_Control[0]).BackColor == Color.Fuchsia)// "紫色"
+                else if (Ary_Control[0].BackColor == Color.Fuchsia)// "紫色"
                 {
                     return "4";
                 }
-                else if (((Panel)Ary_Control[0]).BackColor == Color.Aqua)   // "水色"
+                else if (Ary_Control[0].BackColor == Color.Aqua)   // "水色"
                 {
                     return "5";
                 }
