@@ -9,12 +9,12 @@ namespace SF17
         public static string reponen;             //年
         public static string repokumi;                //組
         public static string repoban;
-        public static string reponame;            //点呼者氏名
-        public static string repotitle;            //会議名称＿タイトル
-        public static string repokoso;            //送信事故特記
-        public static string reposiyou;           //試用確認
-        public static string repokuhu;            //記録紙用紙
-        public static string repokanso;           //換算前
+        public static string reponame;            //氏名
+        public static string repotitle;            //タイトル
+        public static string repokoso;            //構想
+        public static string reposiyou;           //仕様
+        public static string repokuhu;            //工夫した点
+        public static string repokanso;           //感想
         //サブタイトルリスト
         public static string[] SubTitle = new string[4] {""
                                                  ,""
